@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BtnBuyFullGame : MonoBehaviour {
+
+	void OnClick()
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class BtnPauza : MonoBehaviour {
+
+	void Start () 
+    {
+	
+	}
+
+    void OnClick()
+    {
+        Master.instance.Pauza = true;
+    }
+}
