@@ -1,0 +1,76 @@
+// Stand-in for Unity's audio, animation and particle components: they hold their state (the
+// clip playing, the state asked for, the particles emitted); nothing is heard or drawn.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class AudioClip : Object
+	{
+		public float length;
+	}
+
+	public sealed class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f, pitch = 1f;
+		public bool mute, loop, playOnAwake = true;
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = clip != null; }
+		public void Stop() { isPlaying = false; }
+		public void PlayOneShot(AudioClip c) { }
+	}
+
+	public sealed class AudioListener : Behaviour
+	{
+		public static bool pause;
+		public static float volume = 1f;
+	}
+
+	public sealed class Animator : Behaviour
+	{
+		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		public string state { get; private set; }
+		public float speed = 1f;
+		public bool GetBool(string n) { bool b; return bools.TryGetValue(n, out b) && b; }
+		public void SetBool(string n, bool v) { bools[n] = v; }
+		public void Play(string s) { state = s; }
+		public void Play(string s, int layer) { state = s; }
+		public void Play(string s, int layer, float normalizedTime) { state = s; }
+		public void CrossFade(string s, float duration) { state = s; }
+	}
+
+	public sealed class Animation : Behaviour, System.Collections.IEnumerable
+	{
+		readonly List<string> clips = new List<string>();
+		public string current { get; private set; }
+		public bool isPlaying { get { return current != null; } }
+		public bool Play() { current = clips.Count > 0 ? clips[0] : string.Empty; return true; }
+		public bool Play(string s) { current = s; return true; }
+		public void CrossFade(string s) { current = s; }
+		public void CrossFade(string s, float t) { current = s; }
+		public void CrossFadeQueued(string s) { if (current == null) current = s; }
+		public void Stop() { current = null; }
+		public void Rewind() { }
+		public void AddClip(AnimationClip c, string n) { clips.Add(n); }
+		public void RemoveClip(string n) { clips.Remove(n); }
+		public System.Collections.IEnumerator GetEnumerator() { return clips.GetEnumerator(); }
+	}
+	public class AnimationClip : Object { }
+
+	public sealed class ParticleSystem : Component
+	{
+		public bool enableEmission = true;
+		public bool playOnAwake = true;
+		public Color startColor = Color.white;
+		public float startSize = 1f, startSpeed = 1f;
+		public int emitted { get; private set; }
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+		public void Clear() { emitted = 0; }
+		public void Emit(int count) { emitted += count; }
+		// nothing is simulated: a system is alive while it plays
+		public bool IsAlive() { return isPlaying; }
+		public bool IsAlive(bool withChildren) { return isPlaying; }
+	}
+}
