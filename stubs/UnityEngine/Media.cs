@@ -14,9 +14,11 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f;
 		public bool mute, loop, playOnAwake = true;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
+		float started = -1f;
+		// a clip plays for its length (blank placeholder clips have none)
+		public bool isPlaying { get { return started >= 0 && clip != null && (loop || Time.time - started < clip.length); } }
+		public void Play() { started = Time.time; }
+		public void Stop() { started = -1f; }
 		public void PlayOneShot(AudioClip c) { }
 	}
 
@@ -63,13 +65,16 @@ namespace UnityEngine
 		public bool playOnAwake = true;
 		public Color startColor = Color.white;
 		public float startSize = 1f, startSpeed = 1f;
+		public float duration = 1f;
+		public bool loop;
 		public int emitted { get; private set; }
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		float started = -1f;
+		public bool isPlaying { get { return started >= 0 && (loop || Time.time - started < duration); } }
+		public void Play() { started = Time.time; }
+		public void Stop() { started = -1f; }
 		public void Clear() { emitted = 0; }
 		public void Emit(int count) { emitted += count; }
-		// nothing is simulated: a system is alive while it plays
+		// nothing is simulated: a system is alive while it plays its duration
 		public bool IsAlive() { return isPlaying; }
 		public bool IsAlive(bool withChildren) { return isPlaying; }
 	}
