@@ -39,6 +39,8 @@ namespace UnityEngine
 		public void Play(string s, int layer) { state = s; }
 		public void Play(string s, int layer, float normalizedTime) { state = s; }
 		public void CrossFade(string s, float duration) { state = s; }
+		public void CrossFade(string s, float duration, int layer, float normalizedTime) { state = s; }
+		public void ForceStateNormalizedTime(float t) { }
 	}
 
 	public sealed class Animation : Behaviour, System.Collections.IEnumerable
@@ -71,6 +73,7 @@ namespace UnityEngine
 		float started = -1f;
 		public bool isPlaying { get { return started >= 0 && (loop || Time.time - started < duration); } }
 		public void Play() { started = Time.time; }
+		public void Play(bool withChildren) { Play(); }
 		public void Stop() { started = -1f; }
 		public void Clear() { emitted = 0; }
 		public void Emit(int count) { emitted += count; }

@@ -95,6 +95,9 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public Texture mainTexture;
 		public Vector2 mainTextureOffset;
+		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		public Color GetColor(string n) { Color c; return colors.TryGetValue(n, out c) ? c : n == "_Color" ? color : Color.white; }
+		public void SetColor(string n, Color c) { colors[n] = c; if (n == "_Color") color = c; }
 		Material() { }
 		public Material(string contents) { name = contents; }
 		public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset; }
