@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class btn_Equip : MonoBehaviour {
+
+	public ItemStore ItemStoreSkr;
+
+	void OnClick ()
+	{
+		ItemStoreSkr.Equip();
+	}
+}
