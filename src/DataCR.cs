@@ -238,7 +238,7 @@ public class DataCR : MonoBehaviour
 		
 		get
 		{		
-			return 77777777;
+			return TotalCoinT;
 
 		}
 		

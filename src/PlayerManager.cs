@@ -76,8 +76,8 @@ public class PlayerManager : MonoBehaviour {
 		set
 		{
 			// With CoinDubler on, only the change is doubled. Going from 10 to 13 stores 10 + 3 *
-			// 2 = 16.
-			if (DataCR.instance.CoinDubler) {
+			// 2 = 16. A reset to 0 gives 0.
+			if (DataCR.instance.CoinDubler && value != 0) {
 				CoinCollectedT += (value - CoinCollectedT) * 2;
 			} else {
 				CoinCollectedT = value;

@@ -24,6 +24,8 @@ namespace UnityEngine
 		public static int frame;
 		// The host builds the scene of a level here; Application.LoadLevel asks for it at the end of the frame.
 		public static Action<int> SceneLoader;
+		// Application.Quit asks the host to stop.
+		public static bool QuitRequested;
 
 		// A prefab: kept out of the scene until instantiated (registered with Resources by the host).
 		public static GameObject NewAsset(string name) { return new GameObject(name, true); }

@@ -72,6 +72,7 @@ namespace UnityEngine
 				}
 			}
 		}
+		public static void Quit() { Debug.Log("Application.Quit"); Engine.QuitRequested = true; }
 		public static void LoadLevel(int index) { loadedLevel = index; Engine.RequestLevel(index); }
 		// Terrain scenes are not part of the project: the operation completes with nothing loaded.
 		public static AsyncOperation LoadLevelAdditiveAsync(string levelName)
