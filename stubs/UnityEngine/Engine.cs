@@ -230,10 +230,10 @@ namespace UnityEngine
 		{
 			if (c.destroyed) return;
 			MonoBehaviour mb = c as MonoBehaviour;
-			if (mb != null && mb.awoken) Call(mb, "OnDestroy", null, false);
+			if ((object)mb != null && mb.awoken) Call(mb, "OnDestroy", null, false);
 			c.destroyed = true;
 			components.Remove(c);
-			if (mb != null) { StopCoroutines(mb, co => true); CancelInvokes(mb, null); pendingStart.Remove(mb); }
+			if ((object)mb != null) { StopCoroutines(mb, co => true); CancelInvokes(mb, null); pendingStart.Remove(mb); }
 		}
 
 		// ---------------------------------------------------------------- messages

@@ -22,16 +22,16 @@ namespace UnityEngine
 
 		public Vector3 position
 		{
-			get { return parentT == null ? localPos : parentT.TransformPoint(localPos); }
-			set { localPos = parentT == null ? value : parentT.InverseTransformPoint(value); }
+			get { return (object)parentT == null ? localPos : parentT.TransformPoint(localPos); }
+			set { localPos = (object)parentT == null ? value : parentT.InverseTransformPoint(value); }
 		}
 		public Quaternion rotation
 		{
-			get { return parentT == null ? localRot : parentT.rotation * localRot; }
-			set { localRot = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
+			get { return (object)parentT == null ? localRot : parentT.rotation * localRot; }
+			set { localRot = (object)parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 lossyScale { get { return parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl); } }
+		public Vector3 lossyScale { get { return (object)parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl); } }
 
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
@@ -48,7 +48,7 @@ namespace UnityEngine
 			if ((object)p == parentT) return;
 			Vector3 pos = position; Quaternion rot = rotation; Vector3 scl = lossyScale;
 			bool wasLive = go.Live;
-			if (parentT != null) parentT.children.Remove(this);
+			if ((object)parentT != null) parentT.children.Remove(this);
 			parentT = p;
 			if (p != null) p.children.Add(this);
 			if (worldPositionStays)
@@ -61,7 +61,7 @@ namespace UnityEngine
 		}
 		static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
 
-		public Transform root { get { Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
+		public Transform root { get { Transform t = this; while ((object)t.parentT != null) t = t.parentT; return t; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public Transform Find(string n)
