@@ -1,5 +1,5 @@
 // Stands in for the Etcetera Android plug-in (EtceteraAndroid, EtceteraAndroidManager): a toast is
-// printed; the review request opens an alert that is printed and stays open (openAlert) until the
+// printed; an alert (and the review request) opens that is printed and stays open (openAlert) until the
 // host answers it with EtceteraAndroidManager.alertButtonClicked, as the native side would.
 using System;
 using Prime31;
@@ -10,6 +10,11 @@ public static class EtceteraAndroid
 	public static void showToast(string text, bool shortDuration) { Debug.Log("Toast: " + text); }
 
 	public static void resetAskForReview() { }
+
+	public static void showAlert(string title, string message, string positiveButton, string negativeButton)
+	{
+		EtceteraAndroidManager.Open(title, message, new string[] { positiveButton, negativeButton });
+	}
 
 	public static void askForReviewNow(string title, string message, bool option)
 	{

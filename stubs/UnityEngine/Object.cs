@@ -49,6 +49,7 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
 
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+		public static T[] FindObjectsOfType<T>() where T : Component { return Engine.Live<T>().ToArray(); }
 		public static Object FindObjectOfType(Type type)
 		{
 			foreach (GameObject go in Engine.SceneObjects())

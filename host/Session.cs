@@ -1,0 +1,138 @@
+// Runs the game as Unity would: the scene built by Scene, the engine loop at 60 frames a second,
+// and the typed commands that stand for the player's input (see README).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using PathologicalGames;
+using UnityEngine;
+
+public class Session
+{
+	public const float Frame = 1f / 60f;
+
+	public void Start()
+	{
+		Engine.UnloadScene(true);
+		Engine.QuitRequested = false;
+		Scene.RegisterPrefabs();
+		Engine.SceneLoader = level => Scene.Build();
+		Scene.Build();
+		Frames(1);
+	}
+
+	public void Frames(int n)
+	{
+		for (int i = 0; i < n && !Engine.QuitRequested; i++) Engine.Step(Frame);
+	}
+
+	public void Wait(float seconds) { Frames(Mathf.RoundToInt(seconds / Frame)); }
+
+	public void Run(string line)
+	{
+		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0 || w[0].StartsWith("#")) return;
+		try { Command(w); }
+		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine("? " + line + ": " + e.Message); }
+	}
+
+	void Command(string[] w)
+	{
+		switch (w[0])
+		{
+			case "wait": Wait(Number(w[1])); break;
+			case "frames": Frames(int.Parse(w[1])); break;
+			case "touch": Touch(true, Centre); break;
+			case "release": Touch(false, Centre); break;
+			case "swipe": Swipe(w[1]); break;
+			case "key": Key(w[1]); break;
+			case "click": Click(w[1]); break;
+			case "send": Send(w); break;
+			case "spawn": Spawn(w[1], Number(w[2]), Number(w[3])); break;
+			case "alert": EtceteraAndroidManager.alertButtonClicked(string.Join(" ", w, 1, w.Length - 1)); Frames(1); break;
+			case "screen": Console.Write(Screen()); break;
+			default: Console.WriteLine("? unknown command " + w[0] + " (wait, frames, touch, release, swipe, key, click, send, spawn, alert, screen)"); break;
+		}
+	}
+
+	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	static Vector3 Centre { get { return new Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0); } }
+
+	void Touch(bool down, Vector3 at)
+	{
+		Input.SetMouse(down, at);
+		Frames(1);
+	}
+
+	void Swipe(string direction)
+	{
+		Vector3 d;
+		switch (direction)
+		{
+			case "left": d = new Vector3(-1, 0, 0); break;
+			case "right": d = new Vector3(1, 0, 0); break;
+			case "up": d = new Vector3(0, 1, 0); break;
+			case "down": d = new Vector3(0, -1, 0); break;
+			default: Console.WriteLine("? swipe left|right|up|down"); return;
+		}
+		Touch(true, Centre);
+		for (int i = 1; i <= 5; i++) Touch(true, Centre + d * (UnityEngine.Screen.height * 0.06f * i));
+		Touch(false, Centre + d * (UnityEngine.Screen.height * 0.3f));
+	}
+
+	void Key(string name)
+	{
+		KeyCode k;
+		if (!Enum.TryParse(name, true, out k)) { Console.WriteLine("? no key " + name); return; }
+		Input.SetKey(k, true);
+		Frames(1);
+		Input.SetKey(k, false);
+		Frames(1);
+	}
+
+	// NGUI sends OnClick to the button under the touch: here, the active object of that name.
+	public void Click(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		if (go == null) { Console.WriteLine("? no active object " + name); return; }
+		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		Frames(1);
+	}
+
+	void Send(string[] w)
+	{
+		GameObject go = GameObject.Find(w[1]);
+		if (go == null) { Console.WriteLine("? no active object " + w[1]); return; }
+		if (w.Length < 4) go.SendMessage(w[2]);
+		else
+		{
+			int i; float f;
+			if (int.TryParse(w[3], out i)) go.SendMessage(w[2], i);
+			else if (float.TryParse(w[3], NumberStyles.Float, CultureInfo.InvariantCulture, out f)) go.SendMessage(w[2], f);
+			else go.SendMessage(w[2], w[3]);
+		}
+		Frames(1);
+	}
+
+	// Scene content that the terrain scenes would hold: a registered prefab beside the player.
+	public GameObject Spawn(string prefab, float dx, float dy)
+	{
+		if (!Scene.Prefabs.Contains(prefab)) { Console.WriteLine("? no prefab " + prefab + " (" + string.Join(", ", Scene.Prefabs) + ")"); return null; }
+		Vector3 at = Master.instance.Player != null ? Master.instance.Player.position : Master.instance.transform.position;
+		GameObject go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/" + prefab, typeof(GameObject)), at + new Vector3(dx, dy, 0), Quaternion.identity);
+		Console.WriteLine("spawned " + prefab + " at " + go.transform.position);
+		return go;
+	}
+
+	// Every active label's object name and text, the open window and the open alert.
+	public string Screen()
+	{
+		System.Text.StringBuilder s = new System.Text.StringBuilder();
+		foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>())
+			if (l.isActiveAndEnabled) s.Append(l.name).Append(": ").Append(l.text.Replace("\n", " | ")).Append('\n');
+		Okna okna = Master.instance == null ? null : Master.instance.OknoSkr;
+		s.Append("window: ").Append(okna != null && okna.OknoTemp != null ? okna.OknoTemp.name : "none").Append('\n');
+		if (EtceteraAndroidManager.openAlert != null) s.Append(EtceteraAndroidManager.openAlert).Append('\n');
+		return s.ToString();
+	}
+}
