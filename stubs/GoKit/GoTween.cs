@@ -1,6 +1,6 @@
 // Stand-in for GoKit's tweens: AbstractGoTween keeps the clock (delay, iterations, ping-pong,
-// pausing, completion, destruction) and GoTween moves the properties of its target that its config names.
-// A tween whose target has been destroyed is dropped without a word.
+// pausing, completion, destruction) and GoTween moves the properties of its target that its
+// config names. A tween whose target has been destroyed is dropped without a word.
 using System;
 using System.Collections.Generic;
 
