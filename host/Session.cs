@@ -118,8 +118,11 @@ public class Session
 	public GameObject Spawn(string prefab, float dx, float dy)
 	{
 		if (!Scene.Prefabs.Contains(prefab)) { Console.WriteLine("? no prefab " + prefab + " (" + string.Join(", ", Scene.Prefabs) + ")"); return null; }
-		Vector3 at = Master.instance.Player != null ? Master.instance.Player.position : Master.instance.transform.position;
-		GameObject go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/" + prefab, typeof(GameObject)), at + new Vector3(dx, dy, 0), Quaternion.identity);
+		Vector3 at = (Master.instance.Player != null ? Master.instance.Player.position : Master.instance.transform.position) + new Vector3(dx, dy, 0);
+		GameObject asset = (GameObject)Resources.Load("Prefab/" + prefab, typeof(GameObject));
+		// enemies and power-ups live in pool "P": they start on OnSpawned and go back to the pool
+		GameObject go = Scene.Pooled.Contains(prefab) ? PoolManager.Pools["P"].Spawn(asset.transform, at, Quaternion.identity).gameObject
+			: (GameObject)UnityEngine.Object.Instantiate(asset, at, Quaternion.identity);
 		Console.WriteLine("spawned " + prefab + " at " + go.transform.position);
 		return go;
 	}

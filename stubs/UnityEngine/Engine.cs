@@ -71,8 +71,10 @@ namespace UnityEngine
 			Each("Update");
 			Resume(Coroutine.Wait.Frame);
 			RunInvokes();
+			RunStarts();
 			Each("LateUpdate");
 			Renderer.UpdateVisibility();
+			RunStarts();
 			Resume(Coroutine.Wait.EndOfFrame);
 			Input.EndFrame();
 			RunDestroys();
@@ -98,7 +100,7 @@ namespace UnityEngine
 			Resources.Clear();
 			Physics2D.Clear();
 			Input.Clear();
-			frame = 0; fixedAccumulator = 0; levelToLoad = null;
+			frame = 0; fixedAccumulator = 0; levelToLoad = null; QuitRequested = false;
 			Time.Reset();
 		}
 
