@@ -437,9 +437,13 @@ public static class Scene
 		GameObject spr = Obj("SprajktKont", kont.transform);
 		GameObject siedz = Obj("SiedzDlaKsiezni", kont.transform, 0, 8);
 		GameObject cien = Obj("Cien", w.transform);
+		// the armour of upgrade levels 1 to 5 (Pancerz shows one)
+		GameObject pancerz = Obj("KontPancerz", spr.transform);
+		for (int i = 1; i <= 5; i++) Off(Obj("Pancerz" + i, pancerz.transform));
 		Rb(w, 0, true);
 		Circle(w, 8, true);
 		KulaOgon k = Add<KulaOgon>(w);
+		k.KontPancerz = pancerz.transform;
 		k.Kontener = kont.transform;
 		k.SprajktKont = spr.transform;
 		k.SiedzDlaKsiezni = siedz.transform;
@@ -472,8 +476,12 @@ public static class Scene
 		Circle(zbieracz, 25, true);
 		Add<ZbieraczMonet>(zbieracz);
 
+		Add<Pancerz>(root);
 		Kulka k = Add<Kulka>(root);
 		k.RodzajSmoka = rodzaj;
+		// the face: 0 calm, 1 attacking
+		k.MinySkr = Add<Miny>(glowa);
+		k.MinySkr.Twarze = new[] { Obj("Twarz0", glowa.transform), Off(Obj("Twarz1", glowa.transform)) };
 		k.TrigerDragonSkr = Add<TrigerDragon>(trig);
 		k.Srodek = srodek.transform;
 		k.Glowa = glowa.transform;
