@@ -135,10 +135,11 @@ public static class Scene
 		return s;
 	}
 
-	static Color[] Kolory(int n)
+	// n colours, apart from each other and from another set's (od)
+	static Color[] Kolory(int n, int od = 0)
 	{
 		Color[] c = new Color[n];
-		for (int i = 0; i < n; i++) c[i] = new Color(0.3f + 0.05f * i, 0.6f, 0.9f - 0.05f * i);
+		for (int i = 0; i < n; i++) c[i] = new Color(0.3f + 0.05f * i, 0.6f - 0.05f * od, 0.9f - 0.05f * i);
 		return c;
 	}
 
@@ -217,14 +218,20 @@ public static class Scene
 		ct.LayerCelWidzi = GroundMask;
 		im.KameraWint = Off(Obj("KameraWint", camRoot.transform));
 		GradientBackground gb = Add<GradientBackground>(kam2Go);
-		gb.NieboGrad_0 = Kolory(4); gb.NieboGrad_1 = Kolory(4); gb.NieboGrad_2 = Kolory(4); gb.NieboGrad_3 = Kolory(4);
-		gb.NieboGrad_4 = Kolory(4); gb.NieboGrad_5 = Kolory(4); gb.NieboGrad_6 = Kolory(4); gb.NieboGrad_7 = Kolory(4);
-		gb.NieboGrad_8 = Kolory(4); gb.NieboGrad_9 = Kolory(4); gb.NieboGrad_10 = Kolory(4);
+		gb.NieboGrad_0 = Kolory(4, 0); gb.NieboGrad_1 = Kolory(4, 1); gb.NieboGrad_2 = Kolory(4, 2); gb.NieboGrad_3 = Kolory(4, 3);
+		gb.NieboGrad_4 = Kolory(4, 4); gb.NieboGrad_5 = Kolory(4, 5); gb.NieboGrad_6 = Kolory(4, 6); gb.NieboGrad_7 = Kolory(4, 7);
+		gb.NieboGrad_8 = Kolory(4, 8); gb.NieboGrad_9 = Kolory(4, 9); gb.NieboGrad_10 = Kolory(4, 10);
 		gb.Plan1_Fill = Kolory(11);
+		// the scenery's tints per sky: clouds (ChmKolor), the castle (BuilColor), the far plane (ColorTest)
+		gb.KolChmury = Kolory(11, 1); gb.KolBuilds = Kolory(11, 2); gb.KolOkien = Kolory(11, 3); gb.KolGlow = Kolory(11, 4);
+		gb.KolorPlan_Ost = Kolory(11, 5);
 
 		// world pieces the menus move
 		GameObject plan = Root("ZEstawPlanOst", -1502, 66, 60);
 		im.ZEstawPlanOst = plan.transform;
+		ColorTest planKolor = Add<ColorTest>(plan);
+		planKolor.Rodzaj = 3;
+		Add<MeshRenderer>(plan).materials = new[] { new Material("PlanOst") };
 		im.KoniecPlanOst = Obj("KoniecPlanOst", plan.transform, -2000).transform;
 		TerStart ts = Add<TerStart>(Root("TerStart"));
 		ts.Ksiezniczka = Obj("Ksiezniczka", ts.transform);
@@ -339,6 +346,7 @@ public static class Scene
 		Add<AudioSource>(audioObj).playOnAwake = false;
 		puff = Effect(Engine.NewAsset("Partikle_puff"), "P");
 		chmura = Engine.NewAsset("Chmura");
+		Add<ChmKolor>(chmura).Sprajty = new[] { Add<tk2dSprite>(chmura) };
 
 		// the player and its power-up forms
 		GameObject wagon = Wagon();
@@ -526,6 +534,11 @@ public static class Scene
 		te.WykrBaza = Off(Obj("WykrBaza", t, 200));
 		Add<Wykryw_Baza>(te.WykrBaza).TerenSkr = te;
 		te.CarBoss = Obj("CarBoss", t, 1700, 0).transform;
+		// the tower, tinted to the sky: walls, windows and their glow
+		BuilColor wieza = Add<BuilColor>(Obj("Wieza", t, 1120, 100));
+		wieza.SprajtyBuild = new[] { Add<tk2dSprite>(Obj("Mury", wieza.transform)) };
+		wieza.SprajtyOkno = new[] { Add<tk2dSprite>(Obj("OknaWiezy", wieza.transform)) };
+		wieza.SprajtyGlow = new[] { Add<tk2dSprite>(Obj("Blask", wieza.transform)) };
 
 		// the intro's thief: a cart that stops at KonecThief; its rider walks to the tower door
 		GameObject box = Off(Obj("WozThief", t, 1300));
