@@ -102,6 +102,7 @@ namespace UnityEngine
 			Input.Clear();
 			frame = 0; fixedAccumulator = 0; levelToLoad = null; QuitRequested = false;
 			Time.Reset();
+			AudioListener.volume = 1f; AudioListener.pause = false;
 		}
 
 		static void RunStarts()
