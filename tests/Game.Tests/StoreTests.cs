@@ -133,9 +133,10 @@ public class StoreTests
 			Assert.True(DataCR.instance.CoinDubler && btnCoinDubbler.instance.Kupiony);
 			Assert.Contains("Toast: Congratulations! You've just received Coin Doubler", g.Log.ToString());
 			g.Again();
+			int n = g.Log.Length;
 			g.Run("wait 3", "click BtnShop", "wait 3", "click BtnCoinDubbler", "wait 1");
 			Assert.True(btnCoinDubbler.instance.Kupiony && btnRemovAdds.instance.Kupiony);
-			Assert.DoesNotContain("unpaid", g.Log.ToString().Substring(g.Log.ToString().LastIndexOf("Toast:")));
+			Assert.DoesNotContain("unpaid", g.Log.ToString(n, g.Log.Length - n));
 		}
 	}
 
