@@ -1933,7 +1933,7 @@ public class Master : MonoBehaviour
         SlowMotion(0.3f, 0.2f, 0.1f, 0.5f);
 
 
-        TabliceSkr.StworzTablice(ObiektyManager.instance.Teksty[5] + string.Empty + TempLewelExp.ToString(), string.Empty, false);
+        TabliceSkr.StworzTablice(ObiektyManager.instance.Teksty[5] + " " + TempLewelExp.ToString(), string.Empty, false);
         Master.instance.AchivSkr.CheckIfIsDone();
 
     }
