@@ -137,7 +137,11 @@ namespace UnityEngine
 			if (c is MonoBehaviour) Sync((MonoBehaviour)c);
 		}
 
-		internal static void Refresh(Behaviour b) { if (b is MonoBehaviour) Sync((MonoBehaviour)b); }
+		internal static void Refresh(Behaviour b)
+		{
+			if (b is MonoBehaviour) Sync((MonoBehaviour)b);
+			if (b is Collider2D && !b.isActiveAndEnabled) Physics2D.Forget((Collider2D)b);
+		}
 
 		internal static void Refresh(GameObject root)
 		{
@@ -148,6 +152,7 @@ namespace UnityEngine
 				GameObject g = t.gameObject;
 				foreach (Component c in g.components.ToArray())
 				{
+					if (c is Collider2D && !g.activeInHierarchy) Physics2D.Forget((Collider2D)c);
 					MonoBehaviour mb = c as MonoBehaviour;
 					if (mb == null || mb.destroyed) continue;
 					Sync(mb);

@@ -1,7 +1,9 @@
 // Stand-in for Unity's 2D physics: bodies move by velocity, gravity and forces; colliders have
 // bounds; trigger and collision enter/exit messages come from bounds starting or stopping to
-// overlap; queries (Raycast, OverlapPoint, OverlapCircle) test collider bounds against layer
-// masks. There is no contact solver: bodies pass through each other.
+// overlap (none to or about a collider that an earlier message of the same step disabled or
+// deactivated; disabling or deactivating a collider ends its contacts without an exit); queries
+// (Raycast, OverlapPoint, OverlapCircle) test collider bounds against layer masks. There is no
+// contact solver: bodies pass through each other.
 using System;
 using System.Collections.Generic;
 
@@ -146,6 +148,20 @@ namespace UnityEngine
 
 		internal static void Clear() { touching.Clear(); pairs.Clear(); gravity = new Vector2(0, -9.81f); }
 
+		// a collider disabled or deactivated leaves its contacts without an exit message, so that
+		// enabled again while still overlapping it enters them anew
+		internal static void Forget(Collider2D c)
+		{
+			if (touching.Count == 0) return;
+			List<long> gone = new List<long>();
+			foreach (long key in touching)
+			{
+				KeyValuePair<Collider2D, Collider2D> p = pairs[key];
+				if (p.Key == (object)c || p.Value == (object)c) gone.Add(key);
+			}
+			foreach (long key in gone) { touching.Remove(key); pairs.Remove(key); }
+		}
+
 		static List<Collider2D> Colliders(int mask)
 		{
 			List<Collider2D> l = new List<Collider2D>();
@@ -197,7 +213,7 @@ namespace UnityEngine
 
 		static void Deliver(Collider2D self, Collider2D other, bool trigger, string phase)
 		{
-			if (self.destroyed || other.destroyed) return;
+			if (self.destroyed || other.destroyed || !self.isActiveAndEnabled || !other.isActiveAndEnabled) return;
 			object arg = other;
 			if (!trigger)
 			{
