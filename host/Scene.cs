@@ -19,8 +19,9 @@ public static class Scene
 
 	// prefabs the host's spawn command may place (loaded as "Prefab/" + name); the pooled ones
 	// (Pooled) rely on OnSpawned, so they are spawned through PoolManager.Pools["P"]
-	public static readonly List<string> Prefabs = new List<string> { "Teren", "Coin", "Cpack1", "Lawa", "Kolce", "Rycerz", "PowerUp", "KonRyc_B" };
-	public static readonly List<string> Pooled = new List<string> { "Rycerz", "PowerUp", "KonRyc_B" };
+	public static readonly List<string> Prefabs = new List<string> { "Teren", "Coin", "Cpack1", "Lawa", "Kolce", "Rycerz", "PowerUp", "KonRyc_B", "Woz",
+		"Glaz", "Wlucznia", "Domek", "Kamien" };
+	public static readonly List<string> Pooled = new List<string> { "Rycerz", "PowerUp", "KonRyc_B", "Woz", "Glaz", "Wlucznia" };
 
 	// assets the scene refers to by field, not by path
 	static GameObject kulka, audioObj, puff, chmura;
@@ -362,6 +363,9 @@ public static class Scene
 		Piechur(Asset("Lucznik"), 6);
 		GameObject boss = Woz(Asset("KonRyc_B"), true);
 		foreach (string b in new[] { "WozBoss", "WozBoss2", "WozBoss3" }) Resources.Add("Prefab/" + b, boss);
+		// a plain cart (terrain WozSpamer) that one blow of the first sword breaks: a blow throws a
+		// cart up, and without gravity (no ground contact) it would not come back in reach
+		Woz(Asset("Woz"), false).GetComponentInChildren<Car_>().LifeSetup = 3;
 
 		// coins
 		Coin(Asset("Coin"));
@@ -391,11 +395,30 @@ public static class Scene
 		GameObject kolce = Asset("Kolce");
 		Box(kolce, 40, 20, true);
 		Add<Kolce>(kolce);
+		// a thrown stone and a spear (pool P; who throws them does it from animation events)
+		GameObject glaz = Asset("Glaz");
+		Rb(glaz, 0, true);
+		Circle(glaz, 8, true);
+		Add<Zabijacz>(glaz).IamStone = true;
+		GameObject wlucznia = Asset("Wlucznia");
+		Rb(wlucznia, 0, true);
+		Box(wlucznia, 30, 4, true);
+		Add<Wlucznia>(wlucznia).WluczniaAnim = Engine.NewAsset("WluczniaAnim").transform;
+
+		// terrain the dragon smashes: a house (layer 23, tag Domek) and a rock (Kamien)
+		GameObject domek = Asset("Domek");
+		domek.layer = 23;
+		domek.tag = "Domek";
+		Box(domek, 40, 40, true, 0, 20);
+		GameObject kamien = Asset("Kamien");
+		Box(kamien, 30, 30, true, 0, 15);
+		Add<Kamien>(kamien).DoWylaczenia = Obj("Sprajt", kamien.transform);
+		Debris(Asset("KamienFiz"));
 
 		// effects: blank but returned to their pool, so pools do not grow
 		foreach (string e in new[] { "PartDSmal", "PartDym", "PExplo", "PExplo2", "Partikle1", "Partikle2", "PExploOwca",
 			"ExploBlack", "Plamka", "GKrew", "BSpBig", "Bomba", "Zloto", "StPartGuiSmall" }) Effect(Asset(e), "P");
-		Effect(Asset("Bonus_1"), "GUI");
+		Popup();
 		Add<UISprite>(Asset("PrelMin"));
 
 		// screens
@@ -410,6 +433,18 @@ public static class Scene
 	}
 
 	static GameObject Effect(GameObject go, string pool) { DoPuli(go, pool, 1, 1); return go; }
+
+	// Prefab/Bonus_1, Master.Score's "+N" over the place of a kill (pool GUI); its animation's end
+	// event (Koniec) is not modelled, so it goes back to the pool after its 1 s like an effect
+	static void Popup()
+	{
+		GameObject b = Effect(Asset("Bonus_1"), "GUI");
+		Bonus__ bo = Add<Bonus__>(b);
+		bo.Anim = Add<Animation>(b);
+		bo.Text = Label("LabelBonus", b.transform);
+		bo.Konterer = Obj("Konterer", b.transform).transform;
+		bo.CoinMotio = Effect(Engine.NewAsset("CoinMotio"), "GUI").transform;
+	}
 
 	static void DoPuli(GameObject go, string pool, float min, float max)
 	{
@@ -603,6 +638,14 @@ public static class Scene
 		c.PartKont = c.transform;
 		GameObject run = Obj("Run", root.transform);
 		RigSpawnSetup rs = Add<RigSpawnSetup>(run);
+		if (!boss)
+		{
+			Run_ r = Add<Run_>(run);
+			r.KonSkr = kon;
+			r.CarSkr = c;
+			r.RigSpawnSetupSkr = rs;
+			return root;
+		}
 		Run_Boss rb = Add<Run_Boss>(run);
 		rb.KonSkr = kon;
 		rb.CarSkr = c;
