@@ -142,12 +142,13 @@ public static class Scene
 		return c;
 	}
 
-	// ground the dragon digs in: layer 8, top at local y 0, a little longer than the piece
+	// ground the dragon digs in: layer 8, top at local y 0, a little longer than the piece, deep
+	// enough that a long dive stays in it (the oxygen runs out first)
 	static void Ziemia(Transform parent)
 	{
-		GameObject g = Obj("Ziemia", parent, Length / 2, -250);
+		GameObject g = Obj("Ziemia", parent, Length / 2, -2500);
 		g.layer = Ground;
-		Box(g, Length + 40, 500, false);
+		Box(g, Length + 40, 5000, false);
 	}
 
 	// ================================================================ the main scene
