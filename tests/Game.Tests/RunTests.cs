@@ -158,10 +158,15 @@ public class RunTests
 		{
 			g.DoMenu();
 			g.DoGry();
-			// out of air under ground, the dragon roars again and again (AudioKontener.RykSmoka)
+			for (int i = 0; i < 2; i++) Resources.Add("Audio/Ryk" + i, new AudioClip { name = "Ryk" + i, length = 1 });
+			// out of air under ground, the dragon roars again and again (AudioKontener.RykSmoka):
+			// each roar on the next source, so the last ones sound together
 			g.Run("spawn Teren 0 0", "touch", "wait 7");
-			foreach (GameObject zrodlo in new[] { AudioManager.instance.Audio2[0], AudioManager.instance.Audio2[1], AudioManager.instance.Audio2[2] })
-				Assert.StartsWith("Ryk", zrodlo.audio.clip.name);
+			for (int i = 0; i < 3; i++)
+			{
+				Assert.StartsWith("Ryk", AudioManager.instance.Audio2[i].audio.clip.name);
+				Assert.True(AudioManager.instance.Audio2[i].audio.isPlaying);
+			}
 		}
 	}
 }
