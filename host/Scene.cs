@@ -374,7 +374,7 @@ public static class Scene
 		foreach (string b in new[] { "WozBoss", "WozBoss2", "WozBoss3" }) Resources.Add("Prefab/" + b, boss);
 		// a plain cart (terrain WozSpamer) that one blow of the first sword breaks: a blow throws a
 		// cart up, and without gravity (no ground contact) it would not come back in reach
-		Woz(Asset("Woz"), false).GetComponentInChildren<Car_>().LifeSetup = 3;
+		Woz(Asset("Woz"), false);
 
 		// coins
 		Coin(Asset("Coin"));
@@ -656,7 +656,9 @@ public static class Scene
 		Kon kon = Konik(root);
 		Car_ c = Wozek(kon);
 		c.Boss = boss;
-		c.LifeSetup = 30;
+		// a guess: a blow throws a cart up, and with no ground contact in the physics stand-in it
+		// never comes back within reach, so one blow of the first sword (3) breaks it
+		c.LifeSetup = 3;
 		c.PartKont = c.transform;
 		GameObject run = Obj("Run", root.transform);
 		RigSpawnSetup rs = Add<RigSpawnSetup>(run);

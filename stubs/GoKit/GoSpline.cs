@@ -1,5 +1,5 @@
 // Stand-in for GoKit's GoSpline, the path a positionPath tween follows, read from a path file:
-// StreamingAssets/<name>.asset under the working directory, holding the node count (Int32) and
+// StreamingAssets/<name>.asset beside the program, holding the node count (Int32) and
 // then x, y, z (Single) of each node, little-endian. The curve is a Catmull-Rom spline through
 // the nodes, walked at an even speed.
 using System.Collections.Generic;
@@ -16,7 +16,7 @@ public class GoSpline
 
 	public GoSpline(string pathAssetName)
 	{
-		string file = Path.Combine("StreamingAssets", pathAssetName + ".asset");
+		string file = Path.Combine(System.AppContext.BaseDirectory, "StreamingAssets", pathAssetName + ".asset");
 		List<Vector3> nodes = new List<Vector3>();
 		if (!File.Exists(file)) Debug.LogError("GoSpline: no path file " + Path.GetFullPath(file));
 		else
