@@ -1,5 +1,5 @@
-// Builds in code what the game's main scene and its Resources prefabs hold (see SCENE.md): the
-// scene objects with the game's own components, and the prefabs the scripts load by path. Art and
+// Builds in code what the game's main scene and its Resources prefabs hold, as the scripts need
+// them: the scene objects with the game's own components, and the prefabs the scripts load by path. Art and
 // sound are left to Resources' blank placeholders. RegisterPrefabs runs once, before Build:
 // ObiektyManager.Awake loads prefabs, and a path loaded before it is registered stays blank.
 using System.Collections.Generic;
@@ -372,8 +372,7 @@ public static class Scene
 		Piechur(Asset("Lucznik"), 6);
 		GameObject boss = Woz(Asset("KonRyc_B"), true);
 		foreach (string b in new[] { "WozBoss", "WozBoss2", "WozBoss3" }) Resources.Add("Prefab/" + b, boss);
-		// a plain cart (terrain WozSpamer) that one blow of the first sword breaks: a blow throws a
-		// cart up, and without gravity (no ground contact) it would not come back in reach
+		// a plain cart (terrain WozSpamer)
 		Woz(Asset("Woz"), false);
 
 		// coins
