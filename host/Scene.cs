@@ -1,7 +1,8 @@
 // Builds in code what the game's main scene and its Resources prefabs hold, as the scripts need
 // them: the scene objects with the game's own components, and the prefabs the scripts load by
-// path. Art and sound are left to Resources' blank placeholders. RegisterPrefabs runs once, before Build:
-// ObiektyManager.Awake loads prefabs, and a path loaded before it is registered stays blank.
+// path. Art and sound are left to Resources' blank placeholders. RegisterPrefabs runs once,
+// before Build: ObiektyManager.Awake loads prefabs, and a path loaded before it is registered
+// stays blank.
 using System.Collections.Generic;
 using PathologicalGames;
 using UnityEngine;
