@@ -13,7 +13,6 @@ public class Session
 	public void Start()
 	{
 		Engine.UnloadScene(true);
-		Engine.QuitRequested = false;
 		Scene.RegisterPrefabs();
 		Engine.SceneLoader = level => Scene.Build();
 		Scene.Build();
