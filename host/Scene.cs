@@ -8,7 +8,7 @@ using PathologicalGames;
 using UnityEngine;
 using MeltaRa.Effects.Trails;
 
-public static class Scene
+public static partial class Scene
 {
 	// layers the scripts compare or mask with
 	public const int Ground = 8, Body = 11, HeadFly = 12, Enemy = 14, Blast = 24, Collector = 26, Lava = 30;
