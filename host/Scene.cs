@@ -66,6 +66,14 @@ public static partial class Scene
 
 	static T Add<T>(GameObject go) where T : Component { return go.AddComponent<T>(); }
 
+	// an animation clip's event, as the clip asset holds it: at time s into the state (Animator) or
+	// clip (Animation; "" the default clip), SendMessage(method[, parameter]). The clips are not
+	// part of the project: every time here is a guess, like the prefabs' other values.
+	static void Zdarzenie(List<AnimationEvent> events, string state, float time, string method, string parameter = "")
+	{
+		events.Add(new AnimationEvent { state = state, time = time, functionName = method, parameter = parameter });
+	}
+
 	static GameObject Off(GameObject go) { go.SetActive(false); return go; }
 
 	static UILabel Label(string name, Transform parent, string text = "")
@@ -444,12 +452,13 @@ public static partial class Scene
 	static GameObject Effect(GameObject go, string pool) { DoPuli(go, pool, 1, 1); return go; }
 
 	// Prefab/Bonus_1, Master.Score's "+N" over the place of a kill (pool GUI); its animation's end
-	// event (Koniec) is not modelled, so it goes back to the pool after its 1 s like an effect
+	// event (Koniec) sends it back to the pool
 	static void Popup()
 	{
-		GameObject b = Effect(Asset("Bonus_1"), "GUI");
+		GameObject b = Asset("Bonus_1");
 		Bonus__ bo = Add<Bonus__>(b);
 		bo.Anim = Add<Animation>(b);
+		Zdarzenie(bo.Anim.events, "", 1f, "Koniec");
 		bo.Text = Label("LabelBonus", b.transform);
 		bo.Konterer = Obj("Konterer", b.transform).transform;
 		bo.CoinMotio = Effect(Engine.NewAsset("CoinMotio"), "GUI").transform;

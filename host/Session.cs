@@ -1,8 +1,10 @@
 // Runs the game as Unity would: the scene built by Scene, the engine loop at 60 frames a second,
 // and the typed commands that stand for the player's input (see README).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 using PathologicalGames;
 using UnityEngine;
 
@@ -31,7 +33,7 @@ public class Session
 		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0 || w[0].StartsWith("#")) return;
 		try { Command(w); }
-		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine("? " + line + ": " + e.Message); }
+		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is InvalidCastException) { Console.WriteLine("? " + line + ": " + e.Message); }
 	}
 
 	void Command(string[] w)
@@ -98,18 +100,25 @@ public class Session
 		Frames(1);
 	}
 
+	// A public method, as a button wired in a scene calls it; no typed command reaches a private one.
 	void Send(string[] w)
 	{
 		GameObject go = GameObject.Find(w[1]);
 		if (go == null) { Console.WriteLine("? no active object " + w[1]); return; }
-		if (w.Length < 4) go.SendMessage(w[2]);
-		else
-		{
-			int i; float f;
-			if (int.TryParse(w[3], out i)) go.SendMessage(w[2], i);
-			else if (float.TryParse(w[3], NumberStyles.Float, CultureInfo.InvariantCulture, out f)) go.SendMessage(w[2], f);
-			else go.SendMessage(w[2], w[3]);
-		}
+		bool any = false;
+		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+			foreach (MethodInfo m in mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
+			{
+				ParameterInfo[] p = m.GetParameters();
+				if (m.Name != w[2] || p.Length != (w.Length < 4 ? 0 : 1)) continue;
+				any = true;
+				object r = null;
+				try { r = m.Invoke(mb, p.Length == 0 ? null : new[] { Convert.ChangeType(w[3], p[0].ParameterType, CultureInfo.InvariantCulture) }); }
+				catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+				if (r is IEnumerator) mb.StartCoroutine((IEnumerator)r);
+				break;
+			}
+		if (!any) Console.WriteLine("? " + w[1] + " has no public method " + w[2]);
 		Frames(1);
 	}
 

@@ -1,6 +1,6 @@
 // Stand-in for the Unity player loop (not a Unity class): the host calls Engine.Step once a frame.
 // It runs the life cycle (Awake, OnEnable, Start, OnDisable, OnDestroy), FixedUpdate and the 2D
-// physics step, Update, coroutines, Invoke timers, LateUpdate, visibility messages and the
+// physics step, Update, coroutines, Invoke timers, animation events, LateUpdate, visibility messages and the
 // destruction of objects at the end of the frame, in Unity's order. It also clones objects for
 // Instantiate and delivers messages for SendMessage.
 using System;
@@ -71,6 +71,7 @@ namespace UnityEngine
 			Each("Update");
 			Resume(Coroutine.Wait.Frame);
 			RunInvokes();
+			RunAnimationEvents();
 			RunStarts();
 			Each("LateUpdate");
 			Renderer.UpdateVisibility();
@@ -103,6 +104,17 @@ namespace UnityEngine
 			frame = 0; fixedAccumulator = 0; levelToLoad = null; QuitRequested = false;
 			Time.Reset();
 			AudioListener.volume = 1f; AudioListener.pause = false;
+		}
+
+		// an inactive or disabled animator forgets its state, so its events stop there
+		static void RunAnimationEvents()
+		{
+			foreach (Component c in components.ToArray())
+			{
+				if (c.destroyed) continue;
+				if (c is Animator && ((Animator)c).events.Count > 0) ((Animator)c).clip.Fire((Animator)c, ((Animator)c).events);
+				else if (c is Animation && ((Animation)c).events.Count > 0) ((Animation)c).clip.Fire((Animation)c, ((Animation)c).events);
+			}
 		}
 
 		static void RunStarts()
