@@ -186,6 +186,8 @@ public static partial class Scene
 		ak.TarczownikAtak = Names("Tarczownik", 2);
 		ak.ChargeA = Names("Charge", 2);
 		ak.KsPlacz = Names("Cry/Placz", 3);
+		ak.Criters = Names("Criter", 3);
+		ak.LudekLapie = Names("Lapie", 2);
 
 		GameObject amGo = Root("AudioManager");
 		AudioManager am = Add<AudioManager>(amGo);
@@ -447,6 +449,7 @@ public static partial class Scene
 		ReviveBtn rb = Add<ReviveBtn>(revive);
 		rb.Serce = Obj("Serce", revive.transform).transform;
 		rb.prel = Sprajt("Prel", revive.transform);
+		RegisterSpamery();
 	}
 
 	static GameObject Effect(GameObject go, string pool) { DoPuli(go, pool, 1, 1); return go; }
@@ -481,12 +484,14 @@ public static partial class Scene
 
 	// ---------------------------------------------------------------- the dragon
 
-	// one tail segment (Kulka.Wagon): a layer-11 trigger that kills, collects and attacks
+	// one tail segment (Kulka.Wagon): a layer-11 trigger that kills, collects and attacks, two
+	// levels down, where a rope (Lina) looks up the segment it touched
 	static GameObject Wagon()
 	{
 		GameObject w = Engine.NewAsset("KulaOgon");
-		w.layer = Body;
 		GameObject kont = Obj("Kontener", w.transform);
+		GameObject kol = Obj("Kolider", kont.transform);
+		kol.layer = Body;
 		GameObject spr = Obj("SprajktKont", kont.transform);
 		GameObject siedz = Obj("SiedzDlaKsiezni", kont.transform, 0, 8);
 		GameObject cien = Obj("Cien", w.transform);
@@ -494,7 +499,7 @@ public static partial class Scene
 		GameObject pancerz = Obj("KontPancerz", spr.transform);
 		for (int i = 1; i <= 5; i++) Off(Obj("Pancerz" + i, pancerz.transform));
 		Rb(w, 0, true);
-		Circle(w, 8, true);
+		Circle(kol, 8, true);
 		KulaOgon k = Add<KulaOgon>(w);
 		k.KontPancerz = pancerz.transform;
 		k.Kontener = kont.transform;
@@ -629,6 +634,7 @@ public static partial class Scene
 		te.Plan0 = plan0.transform;
 		te.KoniecPlanu0 = Obj("KoniecPlanu0", plan0.transform, Length).transform;
 		te.SpamerRycerz = Obj("SpamerRycerz", t, 1500, 10).transform;
+		Spamery(te);
 		return te;
 	}
 

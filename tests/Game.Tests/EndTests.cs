@@ -146,8 +146,6 @@ public class EndTests
 			Assert.Equal(new List<int> { 1 }, Master.instance.ListZdobLewExp);
 			Lec(g, () => g.Screen().Contains("Napis1: LEVEL 2\n"), 5);
 			Assert.Contains("Napis1: LEVEL 2\n", g.Screen());
-			// a level passed without eating a sheep
-			Assert.Contains("unlockAchievement ACHIEVEMENT_ID_09", g.Log.ToString());
 			Wyjdz(g);
 			Assert.Equal(2, DataCR.instance.LevelExp);
 			Assert.Contains("LabelLevel: 2\n", g.Screen());

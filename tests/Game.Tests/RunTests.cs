@@ -93,9 +93,11 @@ public class RunTests
 			Assert.Contains("LabelBonus: +5", g.Screen());
 			g.Run("spawn Rycerz 15 0", "frames 1");
 			Assert.Contains("LabelCombo: 2", g.Screen());
-			g.Run("wait 2", "spawn Woz 30 0", "wait 0.5");
+			g.Run("wait 2");
+			GameObject woz = g.Host.Spawn("Woz", 30, 0);
+			g.Run("wait 0.5");
 			Assert.Contains("LabelBonus: +5", g.Screen());
-			Assert.Null(GameObject.Find("Woz(Clone)"));
+			Assert.False(woz.activeSelf);
 			g.Run("spawn Domek 15 0", "spawn Kamien 30 0", "spawn Domek 45 0", "wait 0.5");
 			Assert.Contains("LabelDestruction: 3", g.Screen());
 		}
