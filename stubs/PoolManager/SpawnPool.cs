@@ -18,10 +18,14 @@ namespace PathologicalGames
 			public int life;		// counts the spawns, so a timer set in one life leaves the next alone
 			public Component watch;	// the audio source or particle system whose end despawns it
 		}
-		class Timer { public Item item; public int life; public float due; }
+		class Timer { public Item item; public int life; public float due; public Transform inst; }
 
 		readonly List<Item> items = new List<Item>();
 		readonly List<Timer> timers = new List<Timer>();
+		// a new instance wakes inside Instantiate, before Spawn takes it in: a delayed despawn it
+		// asks for then (OnEnable) waits here for its item
+		readonly List<Timer> early = new List<Timer>();
+		int creating;
 
 		void Awake()
 		{
@@ -54,7 +58,9 @@ namespace PathologicalGames
 			Item item = items.Find(i => !i.spawned && (object)i.prefab == prefab && i.inst != null && !i.inst.gameObject.activeSelf);
 			if (item == null)
 			{
+				creating++;
 				GameObject go = (GameObject)Instantiate(prefab.gameObject, pos, rot);
+				creating--;
 				item = new Item { inst = go.transform, prefab = prefab };
 				items.Add(item);
 			}
@@ -65,6 +71,7 @@ namespace PathologicalGames
 			item.spawned = true;
 			item.life++;
 			item.watch = null;
+			foreach (Timer e in early.FindAll(e => (object)e.inst == t)) { early.Remove(e); e.item = item; e.life = item.life; timers.Add(e); }
 			t.gameObject.SetActive(true);
 			t.gameObject.BroadcastMessage("OnSpawned", this, SendMessageOptions.DontRequireReceiver);
 			return t;
@@ -114,6 +121,7 @@ namespace PathologicalGames
 		public void Despawn(Transform instance, float seconds)
 		{
 			Item item = Find(instance);
+			if (item == null && creating > 0) { early.Add(new Timer { inst = instance, due = Time.time + seconds }); return; }
 			if (item == null || !item.spawned) { Despawn(instance); return; }
 			timers.Add(new Timer { item = item, life = item.life, due = Time.time + seconds });
 		}
