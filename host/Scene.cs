@@ -319,6 +319,7 @@ public static partial class Scene
 		im.InTower = tower.transform;
 		im.RamaOkna = Obj("RamaOkna", tower.transform).transform;
 		im.StronyWwiezy = Obj("StronyWwiezy", tower.transform).transform;
+		CzesciSceny(m, im, om);
 
 		Activate();
 	}
@@ -367,8 +368,8 @@ public static partial class Scene
 		Princess();
 
 		// pieces thrown with a velocity (rigidbody2D dereferenced by the spawner), before the
-		// soldiers, whose RycerzDeth field holds one of them
-		foreach (string d in new[] { "RycerzDeth", "Kosc0", "Kosc1", "Kosc2", "CZ_dom" }) Debris(Asset(d));
+		// soldiers, whose RycerzDeth field holds one of them; all but the bones despawn themselves
+		foreach (string d in new[] { "RycerzDeth", "Kosc0", "Kosc1", "Kosc2", "CZ_dom" }) Debris(Asset(d), d.StartsWith("Kosc"));
 
 		// castles (Master.KtoryZamek) and what they spawn
 		GameObject zamek = Zamek();
@@ -376,7 +377,7 @@ public static partial class Scene
 		// what a terrain scene adds (placed by the spawn command; Teren.Start moves it to the end
 		// of the chain): a stretch of terrain with a row of coins
 		Monety(Obj("Monety", Odcinek(Asset("Teren")).transform, Length * 0.4f, 10), 6);
-		Piechur(Asset("Rycerz"), 4);
+		Piechur(Asset("Rycerz"), 3);
 		Piechur(Asset("Tarczownik"), 5);
 		Piechur(Asset("Lucznik"), 6);
 		GameObject boss = Woz(Asset("KonRyc_B"), true);
@@ -430,7 +431,7 @@ public static partial class Scene
 		GameObject kamien = Asset("Kamien");
 		Box(kamien, 30, 30, true, 0, 15);
 		Add<Kamien>(kamien).DoWylaczenia = Obj("Sprajt", kamien.transform);
-		Debris(Asset("KamienFiz"));
+		Debris(Asset("KamienFiz"), false);
 
 		// effects: blank but returned to their pool, so pools do not grow
 		foreach (string e in new[] { "PartDSmal", "PartDym", "PExplo", "PExplo2", "Partikle1", "Partikle2", "PExploOwca",
@@ -447,6 +448,7 @@ public static partial class Scene
 		ReviveBtn rb = Add<ReviveBtn>(revive);
 		rb.Serce = Obj("Serce", revive.transform).transform;
 		rb.prel = Sprajt("Prel", revive.transform);
+		Czesci();
 	}
 
 	static GameObject Effect(GameObject go, string pool) { DoPuli(go, pool, 1, 1); return go; }
@@ -472,11 +474,11 @@ public static partial class Scene
 		z.TimeDoZabiciaMax = max;
 	}
 
-	static void Debris(GameObject go)
+	static void Debris(GameObject go, bool zabij = true)
 	{
 		Rb(go, Gravity, false);
 		Box(go, 10, 10, false);
-		DoPuli(go, "P", 2, 3);
+		if (zabij) DoPuli(go, "P", 2, 3);
 	}
 
 	// ---------------------------------------------------------------- the dragon
@@ -687,7 +689,8 @@ public static partial class Scene
 		return root;
 	}
 
-	// a foot soldier (Wrog); AkcjaState is the state its detector starts: 4 run, 5 shield, 6 archer
+	// a foot soldier (Wrog); AkcjaState is the state its detector starts: 3 spear throw, then 4 run;
+	// 5 shield, 6 archer
 	static void Piechur(GameObject r, int akcja)
 	{
 		r.layer = Enemy;
