@@ -87,6 +87,9 @@ public static partial class Scene
 
 	static UISprite Sprajt(string name, Transform parent) { return Add<UISprite>(Obj(name, parent)); }
 
+	// a bar or ring drawn as far as its fillAmount
+	static UISprite Filled(UISprite s) { s.type = UISprite.Type.Filled; return s; }
+
 	static Btn_Id BtnId(string name, Transform parent, int id, float x = 0)
 	{
 		Btn_Id b = Add<Btn_Id>(Obj(name, parent, x));
@@ -268,8 +271,8 @@ public static partial class Scene
 		// HUD: life and oxygen top left, coins and distance top centre, totals and pause top right
 		GameObject topL = Obj("TopLinGame", m.AnchorTopLeft);
 		im.TopLinGame = topL.transform;
-		pm.LifeSprite = Sprajt("LifeSprite", topL.transform);
-		m.PrelTlen = Sprajt("PrelTlen", topL.transform);
+		pm.LifeSprite = Filled(Sprajt("LifeSprite", topL.transform));
+		m.PrelTlen = Filled(Sprajt("PrelTlen", topL.transform));
 		Off(m.PrelTlen.gameObject);
 		GameObject topIn = Obj("TopInGame", m.AnchorTopCenter);
 		im.TopInGame = topIn.transform;
@@ -428,7 +431,7 @@ public static partial class Scene
 		foreach (string e in new[] { "PartDSmal", "PartDym", "PExplo", "PExplo2", "Partikle1", "Partikle2", "PExploOwca",
 			"ExploBlack", "Plamka", "GKrew", "BSpBig", "Bomba", "Zloto", "StPartGuiSmall" }) Effect(Asset(e), "P");
 		Popup();
-		Add<UISprite>(Asset("PrelMin"));
+		Filled(Add<UISprite>(Asset("PrelMin")));
 
 		// screens
 		Okienka();
@@ -438,7 +441,7 @@ public static partial class Scene
 		GameObject revive = Asset("ReviveBtn");
 		ReviveBtn rb = Add<ReviveBtn>(revive);
 		rb.Serce = Obj("Serce", revive.transform).transform;
-		rb.prel = Sprajt("Prel", revive.transform);
+		rb.prel = Filled(Sprajt("Prel", revive.transform));
 	}
 
 	static GameObject Effect(GameObject go, string pool) { DoPuli(go, pool, 1, 1); return go; }
@@ -875,7 +878,7 @@ public static partial class Scene
 		en.WKolkoObj = Obj("WKolko", n).transform;
 		en.ZBokuObj = Obj("ZBoku", n).transform;
 		en.PrelTlo = Sprajt("PrelTlo", n);
-		en.Prel = Sprajt("Prel", en.PrelTlo.transform);
+		en.Prel = Filled(Sprajt("Prel", en.PrelTlo.transform));
 		en.KoronaStart = Obj("KoronaStart", n, -224.4f, -10).transform;
 		en.KoronaEnd = Obj("KoronaEnd", n, 225, -10).transform;
 		en.KoronaRot = Off(Obj("KoronaRot", n)).transform;

@@ -126,12 +126,15 @@ public class Session
 		return go;
 	}
 
-	// Every active label's object name and text, the open window and the open alert.
+	// Every active label's object name and text, every active filled sprite's fill, the open window
+	// and the open alert.
 	public string Screen()
 	{
 		System.Text.StringBuilder s = new System.Text.StringBuilder();
 		foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>())
 			if (l.isActiveAndEnabled) s.Append(l.name).Append(": ").Append(l.text.Replace("\n", " | ")).Append('\n');
+		foreach (UISprite f in UnityEngine.Object.FindObjectsOfType<UISprite>())
+			if (f.isActiveAndEnabled && f.type == UISprite.Type.Filled) s.Append(f.name).Append(": fill ").Append(f.fillAmount.ToString("0.##", CultureInfo.InvariantCulture)).Append('\n');
 		Okna okna = Master.instance == null ? null : Master.instance.OknoSkr;
 		s.Append("window: ").Append(okna != null && okna.OknoTemp != null ? okna.OknoTemp.name : "none").Append('\n');
 		if (EtceteraAndroidManager.openAlert != null) s.Append(EtceteraAndroidManager.openAlert).Append('\n');

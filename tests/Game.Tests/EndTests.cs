@@ -62,7 +62,9 @@ public class EndTests
 			Lec(g, () => false, 15);
 			int monety = PlayerManager.instance.CoinCollected;
 			Assert.True(monety > 0);
-			g.Run("spawn Lawa 0 0", "wait 1", "click ReviveBtn(Clone)");
+			g.Run("spawn Lawa 0 0", "wait 1");
+			Assert.Contains("Prel: fill 0.7\n", g.Screen());
+			g.Run("click ReviveBtn(Clone)");
 			Assert.Equal("OknoBrakKasy", Master.instance.OknoSkr.OknoTemp.name);
 			g.Run("wait 15");
 			Assert.Equal(2, Master.instance.intManagerSkr.Podstrona);

@@ -122,7 +122,7 @@ public class RunTests
 			Assert.Equal(2, Pm.Life);
 			g.Run("spawn Kolce 15 0", "frames 2", "spawn Glaz 15 5", "frames 2", "spawn Wlucznia 15 5", "frames 2");
 			Assert.Equal(0.5f, Pm.Life);
-			Assert.Equal(0.05f, Pm.LifeSprite.fillAmount);
+			Assert.Contains("LifeSprite: fill 0.05\n", g.Screen());
 			g.Run("wait 1", "spawn Lawa 40 0", "wait 1");
 			Assert.Equal(0, Pm.Life);
 			Assert.True(Kulka.instance.Zabity);
