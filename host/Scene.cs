@@ -764,7 +764,7 @@ public static partial class Scene
 		Tekst("Label", BtnId("BtnIntro", l.transform, -3, 2).transform, 95);
 	}
 
-	struct Item { public int id, title, opis, opisUp, lewel; public bool single; }
+	struct Item { public int id, title, opis, opisUp, lewel; public bool single, equip, upEquip; }
 
 	static void Sklep()
 	{
@@ -806,6 +806,7 @@ public static partial class Scene
 		st.DostepneBuyBtn = Obj("DostepneBuy", st.BtnBuy.transform);
 		st.BtnEquip = Obj("BtnEquip", p);
 		st.BtnEquipSkr = Add<btn_Equip>(st.BtnEquip);
+		Tekst("LabelEquip", st.BtnEquip.transform, 17);
 		st.DostepneWKat = new List<UILabel> { Label("LabelAvailable", p) };
 		Add<UISprite>(Obj("BtnCoinDubbler", p)).gameObject.AddComponent<btnCoinDubbler>();
 		Add<UISprite>(Obj("BtnRemoveAds", p)).gameObject.AddComponent<btnRemovAdds>();
@@ -828,6 +829,10 @@ public static partial class Scene
 			new Item { id = 8, title = 74, opis = 75, opisUp = 76, lewel = 3 },	// coin bomb
 			new Item { id = 9, title = 80, opis = 81, opisUp = 82, lewel = 4 },	// lord of the skies
 			new Item { id = 0, title = 72, opis = 73, opisUp = 73, lewel = 1, single = true },	// revive: SingleUseItems[0]
+			// no text names an equip item, so unused caption words stand in; nothing reads what is equipped
+			new Item { id = 0, title = 96, opis = 102, opisUp = 102, lewel = 1, equip = true },	// EquipItems[0]
+			new Item { id = 1, title = 107, opis = 108, opisUp = 108, lewel = 1, equip = true },	// EquipItems[1]
+			new Item { id = 0, title = 104, opis = 103, opisUp = 103, lewel = 1, upEquip = true },	// UpgradeEquipItem[0]
 		};
 		for (int i = 0; i < items.Length; i++)
 		{
@@ -840,9 +845,11 @@ public static partial class Scene
 			it.Opis_po_Upgr = items[i].opisUp;
 			it.WymagLewelExp = items[i].lewel;
 			it.SingleUseItem = items[i].single;
-			it.UgradeItem = !items[i].single;
+			it.EquipItem = items[i].equip;
+			it.UpgradeEquipItem = items[i].upEquip;
+			it.UgradeItem = !items[i].single && !it.EquipItem && !it.UpgradeEquipItem;
 			it.RodzajId = items[i].single ? 45 : 46;
-			it.Price = it.PriceAndr = 500;
+			it.Price = it.PriceAndr = it.EquipItem ? 200 : 500;
 			it.PriceUpgrade = it.PriceUpgradeAndr = i < 2 ? new[] { 300, 1000, 3000, 6000, 10000 } : new[] { 200, 600, 1500, 3000, 6000 };
 			strona.ItemsSkr.Add(it);
 		}

@@ -37,13 +37,13 @@ public class StoreTests
 			string s = g.Screen();
 			Assert.Contains("Title: SWORD", s);
 			Assert.Contains("PriceLabel: 300", s);
-			Assert.Contains("LabelAvailable: 5", s);
+			Assert.Contains("LabelAvailable: 8", s);
 			g.Run("click BtnBuy", "wait 1");
 			Assert.Equal(400, DataCR.instance.TotalCoin);
 			Assert.Equal(1, DataCR.instance.UgradeItems[1]);
 			s = g.Screen();
 			Assert.Contains("PriceLabel: 1000", s);
-			Assert.Contains("LabelAvailable: 3", s);
+			Assert.Contains("LabelAvailable: 6", s);
 			Assert.True(GameObject.Find("Upgrade0") != null && GameObject.Find("Upgrade1") == null);
 			Assert.Contains("\"TotalCoin\":400,", File.ReadAllText(Chmura(g)));
 			g.Again();
@@ -96,23 +96,27 @@ public class StoreTests
 		}
 	}
 
-	// The host's shop holds no equip item (no script reads EquipItems): the test makes two of them.
+	// The last three cards: an equip pair (EquipItems 0 and 1) and an upgradable one (UpgradeEquipItem 0).
 	[Fact]
 	public void BuyingAnEquipItemEquipsItAloneAndEquipSwitchesBack()
 	{
 		using (Gra g = new Gra())
 		{
 			g.DoMenu();
-			DataCR.instance.TotalCoin = 1000;
+			DataCR.instance.TotalCoin = 600;
 			g.Run("click BtnShop", "wait 3");
-			foreach (ItemStore it in Store.instance.StonySkr[0].ItemsSkr.GetRange(0, 2)) { it.UgradeItem = false; it.EquipItem = true; }
-			g.Run("click BtnNextR", "click BtnBuy", "click BtnNextL", "click BtnBuy", "click BtnNextR", "wait 1");
-			Assert.Equal(0, DataCR.instance.TotalCoin);
+			for (int i = 0; i < 10; i++) g.Run("click BtnNextR");
+			Assert.Contains("Title: DESTRUCTION", g.Screen());
+			g.Run("click BtnBuy", "click BtnNextR", "click BtnBuy", "click BtnNextL", "wait 1");
 			Assert.True(DataCR.instance.EquipItemsBool[1] && !DataCR.instance.EquipItemsBool[0]);
-			Assert.NotNull(GameObject.Find("BtnEquip"));
+			Assert.Contains("LabelEquip: EQUIP", g.Screen());
 			g.Run("click BtnEquip");
 			Assert.True(DataCR.instance.EquipItemsBool[0] && !DataCR.instance.EquipItemsBool[1]);
 			Assert.NotNull(GameObject.Find("Fistaszek1"));
+			g.Run("click BtnNextR", "click BtnNextR", "click BtnBuy", "wait 1");
+			Assert.Equal(0, DataCR.instance.TotalCoin);
+			Assert.True(DataCR.instance.UpgradeEquipItem[0] == 1 && DataCR.instance.UpgradeEquipItemBool[0]);
+			Assert.Contains("PriceLabel: 600", g.Screen());
 		}
 	}
 
