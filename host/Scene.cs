@@ -95,6 +95,9 @@ public static partial class Scene
 
 	static UISprite Sprajt(string name, Transform parent) { return Add<UISprite>(Obj(name, parent)); }
 
+	// a bar or ring drawn as far as its fillAmount
+	static UISprite Filled(UISprite s) { s.type = UISprite.Type.Filled; return s; }
+
 	static Btn_Id BtnId(string name, Transform parent, int id, float x = 0)
 	{
 		Btn_Id b = Add<Btn_Id>(Obj(name, parent, x));
@@ -276,8 +279,8 @@ public static partial class Scene
 		// HUD: life and oxygen top left, coins and distance top centre, totals and pause top right
 		GameObject topL = Obj("TopLinGame", m.AnchorTopLeft);
 		im.TopLinGame = topL.transform;
-		pm.LifeSprite = Sprajt("LifeSprite", topL.transform);
-		m.PrelTlen = Sprajt("PrelTlen", topL.transform);
+		pm.LifeSprite = Filled(Sprajt("LifeSprite", topL.transform));
+		m.PrelTlen = Filled(Sprajt("PrelTlen", topL.transform));
 		Off(m.PrelTlen.gameObject);
 		GameObject topIn = Obj("TopInGame", m.AnchorTopCenter);
 		im.TopInGame = topIn.transform;
@@ -436,7 +439,7 @@ public static partial class Scene
 		foreach (string e in new[] { "PartDSmal", "PartDym", "PExplo", "PExplo2", "Partikle1", "Partikle2", "PExploOwca",
 			"ExploBlack", "Plamka", "GKrew", "BSpBig", "Bomba", "Zloto", "StPartGuiSmall" }) Effect(Asset(e), "P");
 		Popup();
-		Add<UISprite>(Asset("PrelMin"));
+		Filled(Add<UISprite>(Asset("PrelMin")));
 
 		// screens
 		Okienka();
@@ -446,7 +449,7 @@ public static partial class Scene
 		GameObject revive = Asset("ReviveBtn");
 		ReviveBtn rb = Add<ReviveBtn>(revive);
 		rb.Serce = Obj("Serce", revive.transform).transform;
-		rb.prel = Sprajt("Prel", revive.transform);
+		rb.prel = Filled(Sprajt("Prel", revive.transform));
 	}
 
 	static GameObject Effect(GameObject go, string pool) { DoPuli(go, pool, 1, 1); return go; }
@@ -770,7 +773,7 @@ public static partial class Scene
 		Tekst("Label", BtnId("BtnIntro", l.transform, -3, 2).transform, 95);
 	}
 
-	struct Item { public int id, title, opis, opisUp, lewel; public bool single; }
+	struct Item { public int id, title, opis, opisUp, lewel; public bool single, equip, upEquip; }
 
 	static void Sklep()
 	{
@@ -812,6 +815,7 @@ public static partial class Scene
 		st.DostepneBuyBtn = Obj("DostepneBuy", st.BtnBuy.transform);
 		st.BtnEquip = Obj("BtnEquip", p);
 		st.BtnEquipSkr = Add<btn_Equip>(st.BtnEquip);
+		Tekst("LabelEquip", st.BtnEquip.transform, 17);
 		st.DostepneWKat = new List<UILabel> { Label("LabelAvailable", p) };
 		Add<UISprite>(Obj("BtnCoinDubbler", p)).gameObject.AddComponent<btnCoinDubbler>();
 		Add<UISprite>(Obj("BtnRemoveAds", p)).gameObject.AddComponent<btnRemovAdds>();
@@ -834,6 +838,10 @@ public static partial class Scene
 			new Item { id = 8, title = 74, opis = 75, opisUp = 76, lewel = 3 },	// coin bomb
 			new Item { id = 9, title = 80, opis = 81, opisUp = 82, lewel = 4 },	// lord of the skies
 			new Item { id = 0, title = 72, opis = 73, opisUp = 73, lewel = 1, single = true },	// revive: SingleUseItems[0]
+			// no text names an equip item, so unused caption words stand in; nothing reads what is equipped
+			new Item { id = 0, title = 96, opis = 102, opisUp = 102, lewel = 1, equip = true },	// EquipItems[0]
+			new Item { id = 1, title = 107, opis = 108, opisUp = 108, lewel = 1, equip = true },	// EquipItems[1]
+			new Item { id = 0, title = 104, opis = 103, opisUp = 103, lewel = 1, upEquip = true },	// UpgradeEquipItem[0]
 		};
 		for (int i = 0; i < items.Length; i++)
 		{
@@ -846,9 +854,11 @@ public static partial class Scene
 			it.Opis_po_Upgr = items[i].opisUp;
 			it.WymagLewelExp = items[i].lewel;
 			it.SingleUseItem = items[i].single;
-			it.UgradeItem = !items[i].single;
+			it.EquipItem = items[i].equip;
+			it.UpgradeEquipItem = items[i].upEquip;
+			it.UgradeItem = !items[i].single && !it.EquipItem && !it.UpgradeEquipItem;
 			it.RodzajId = items[i].single ? 45 : 46;
-			it.Price = it.PriceAndr = 500;
+			it.Price = it.PriceAndr = it.EquipItem ? 200 : 500;
 			it.PriceUpgrade = it.PriceUpgradeAndr = i < 2 ? new[] { 300, 1000, 3000, 6000, 10000 } : new[] { 200, 600, 1500, 3000, 6000 };
 			strona.ItemsSkr.Add(it);
 		}
@@ -884,7 +894,7 @@ public static partial class Scene
 		en.WKolkoObj = Obj("WKolko", n).transform;
 		en.ZBokuObj = Obj("ZBoku", n).transform;
 		en.PrelTlo = Sprajt("PrelTlo", n);
-		en.Prel = Sprajt("Prel", en.PrelTlo.transform);
+		en.Prel = Filled(Sprajt("Prel", en.PrelTlo.transform));
 		en.KoronaStart = Obj("KoronaStart", n, -224.4f, -10).transform;
 		en.KoronaEnd = Obj("KoronaEnd", n, 225, -10).transform;
 		en.KoronaRot = Off(Obj("KoronaRot", n)).transform;
