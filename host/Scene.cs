@@ -383,8 +383,7 @@ public static partial class Scene
 		Piechur(Asset("Rycerz"), 3);
 		Piechur(Asset("Tarczownik"), 5);
 		Piechur(Asset("Lucznik"), 6);
-		GameObject boss = Woz(Asset("KonRyc_B"), true);
-		foreach (string b in new[] { "WozBoss", "WozBoss2", "WozBoss3" }) Resources.Add("Prefab/" + b, boss);
+		Bossowie();
 		// a plain cart (terrain WozSpamer)
 		Woz(Asset("Woz"), false);
 
