@@ -28,7 +28,7 @@ public static partial class Scene
 		sp.SpeedRot = 400;
 		Add<Zabijacz>(kamien).IamStone = true;
 		DoPuli(kamien, "P", 5, 6);
-		// a lava patch on the ground (MalaLawa: it burns a little at each touch), then it cools
+		// a lava patch on the ground (MalaLawa: it burns at each touch) for a few seconds
 		GameObject lawa = Engine.NewAsset("LawaZiemia");
 		lawa.layer = Lava;
 		Box(lawa, 60, 10, true);
@@ -73,7 +73,7 @@ public static partial class Scene
 		b.DethDZweik = Clip(name + "/Deth");
 		GameObject czesc = Engine.NewAsset(name + "Czesc");
 		Debris(czesc);
-		b.Skwaki = new[] { czesc.transform, czesc.transform };
+		b.Skwaki = new[] { czesc.transform };
 		b.Explozja = Effect(Engine.NewAsset(name + "Explo"), "P").transform;
 		List<AnimationEvent> ev = b.BossAnim.events;
 		Zdarzenie(ev, "Atak", 0.2f, "Ryk");
@@ -81,6 +81,7 @@ public static partial class Scene
 		if (lawa) Zdarzenie(ev, "Hit", 0.05f, "Hurt");
 		Zdarzenie(ev, "Hit", 0.6f, "Smiech");
 		Transform cel = Obj("Celownik", body.transform, lawa ? -120 : -25, 30).transform;
+		AudioClip[] ryk = Clips(name + "/Ryk", 2), atak = Clips(name + "/Atak", 2), smiech = Clips(name + "/Smiech", 2);
 		if (lawa)
 		{
 			BossLawa l = Add<BossLawa>(body);
@@ -88,9 +89,9 @@ public static partial class Scene
 			l.Celownik = cel;
 			l.LawaZiemia = pocisk;
 			l.BossAnim = b.BossAnim;
-			l.RykDzwiek = Clips(name + "/Ryk", 2);
-			l.Atak = Clips(name + "/Atak", 2);
-			l.SmiechDzwi = Clips(name + "/Smiech", 2);
+			l.RykDzwiek = ryk;
+			l.Atak = atak;
+			l.SmiechDzwi = smiech;
 			l.HurthSound = b.HurthSound;
 			return;
 		}
@@ -98,9 +99,9 @@ public static partial class Scene
 		f.Celownik = cel;
 		f.Pocisk = pocisk;
 		f.BossAnim = b.BossAnim;
-		f.RykDzwiek = Clips(name + "/Ryk", 2);
-		f.Atak = Clips(name + "/Atak", 2);
-		f.SmiechDzwi = Clips(name + "/Smiech", 2);
+		f.RykDzwiek = ryk;
+		f.Atak = atak;
+		f.SmiechDzwi = smiech;
 	}
 
 	// a knight (Rycerz) on a horse cart: the mini boss (MiniBossy) or the terrain's horse knight
