@@ -40,6 +40,7 @@ public static partial class Scene
 		Kamienie(kamien, true);
 		Add<CollisionSound>(kamien).Dzwieki = new[] { "derbis1", "derbis2" };
 		choinka = Engine.NewAsset("ChoinkaP");
+		choinka.layer = Pieces;
 		Rb(choinka, Gravity, false);
 		Box(choinka, 10, 40, false);
 		Kamienie(choinka, false);

@@ -10,8 +10,8 @@ using MeltaRa.Effects.Trails;
 
 public static partial class Scene
 {
-	// layers the scripts compare or mask with
-	public const int Ground = 8, Body = 11, HeadFly = 12, Enemy = 14, Blast = 24, Collector = 26, Lava = 30;
+	// layers the scripts compare or mask with; Pieces is the host's own for loose pieces that fly
+	public const int Ground = 8, Pieces = 9, HeadDive = 10, Body = 11, HeadFly = 12, Enemy = 14, Blast = 24, Collector = 26, Lava = 30;
 	const int GroundMask = 1 << Ground;
 	// ground top is at local y 0 of a castle or segment; a castle or segment is this long
 	const float Length = 2000f;
@@ -351,6 +351,12 @@ public static partial class Scene
 
 	public static void RegisterPrefabs()
 	{
+		// the project's layer collision matrix: the dragon's body (its root switches between the two
+		// head layers) digs through the ground and passes through the enemies and the loose pieces;
+		// the rest touches (rests on the ground, and the ground triggers of riders hear it)
+		foreach (int glowa in new[] { HeadDive, HeadFly })
+			foreach (int l in new[] { Ground, Enemy, Pieces }) Physics2D.IgnoreLayerCollision(glowa, l, true);
+
 		// pools: "P" for the world, "GUI" for screen pop-ups; Pools.Destroy("P") takes both
 		GameObject poolP = Asset("Pool_P");
 		Add<SpawnPool>(poolP).poolName = "P";
@@ -391,6 +397,7 @@ public static partial class Scene
 		// coins
 		Coin(Asset("Coin"));
 		GameObject lata = Asset("CoinLata");
+		lata.layer = Pieces;
 		Rb(lata, Gravity, false);
 		Circle(lata, 5, false);
 		Add<CoinPhysics>(lata);
@@ -479,6 +486,7 @@ public static partial class Scene
 
 	static void Debris(GameObject go, bool zabij = true)
 	{
+		go.layer = Pieces;
 		Rb(go, Gravity, false);
 		Box(go, 10, 10, false);
 		if (zabij) DoPuli(go, "P", 2, 3);

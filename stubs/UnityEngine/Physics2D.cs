@@ -2,8 +2,11 @@
 // bounds; trigger and collision enter/exit messages come from bounds starting or stopping to
 // overlap (none to or about a collider that an earlier message of the same step disabled or
 // deactivated; disabling or deactivating a collider ends its contacts without an exit); queries
-// (Raycast, OverlapPoint, OverlapCircle) test collider bounds against layer masks. There is no
-// contact solver: bodies pass through each other.
+// (Raycast, OverlapPoint, OverlapCircle) test collider bounds against layer masks. Solid contact
+// in its plainest form: two solid colliders that overlap push a moving body out along the
+// shallowest way and take away the part of its velocity that goes into the other (shared when both
+// move); boxes by their bounds, circles round. The layer collision matrix filters trigger and
+// solid contacts alike.
 using System;
 using System.Collections.Generic;
 
@@ -20,6 +23,7 @@ namespace UnityEngine
 		public bool isKinematic;
 		public bool fixedAngle;
 		internal bool sleeping;
+		internal Vector2 before; // the velocity before this step's contacts (Collision2D.relativeVelocity)
 		Vector2 force;
 
 		public float mass { get { return m_Mass; } set { m_Mass = Mathf.Max(0.0001f, value); } }
@@ -146,7 +150,19 @@ namespace UnityEngine
 		static readonly HashSet<long> touching = new HashSet<long>();
 		static readonly Dictionary<long, KeyValuePair<Collider2D, Collider2D>> pairs = new Dictionary<long, KeyValuePair<Collider2D, Collider2D>>();
 
-		internal static void Clear() { touching.Clear(); pairs.Clear(); gravity = new Vector2(0, -9.81f); }
+		// Unity's default contact offset: solid colliders this near touch, and one pushed out rests
+		// half as far off (so that a body on the ground is not in it)
+		const float Skin = 0.01f;
+		// the layer collision matrix: a layer's bit set in another's entry does not touch it
+		static readonly int[] ignored = new int[32];
+
+		internal static void Clear() { touching.Clear(); pairs.Clear(); gravity = new Vector2(0, -9.81f); Array.Clear(ignored, 0, 32); }
+
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+		{
+			if (ignore) { ignored[layer1] |= 1 << layer2; ignored[layer2] |= 1 << layer1; }
+			else { ignored[layer1] &= ~(1 << layer2); ignored[layer2] &= ~(1 << layer1); }
+		}
 
 		// a collider disabled or deactivated leaves its contacts without an exit message, so that
 		// enabled again while still overlapping it enters them anew
@@ -169,13 +185,16 @@ namespace UnityEngine
 			return l;
 		}
 
+		static float step;
+
 		internal static void Simulate(float dt)
 		{
-			foreach (Rigidbody2D rb in Engine.Live<Rigidbody2D>()) rb.Integrate(dt);
+			step = dt;
+			foreach (Rigidbody2D rb in Engine.Live<Rigidbody2D>()) { rb.Integrate(dt); rb.before = rb.velocity; }
 
 			List<Collider2D> all = Colliders(-1);
 			all.Sort((a, b) => a.bounds.min.x.CompareTo(b.bounds.min.x));
-			Bounds[] bs = all.ConvertAll(c => c.bounds).ToArray();
+			Bounds[] bs = all.ConvertAll(Near).ToArray();
 			Rigidbody2D[] rbs = all.ConvertAll(c => c.attachedRigidbody).ToArray();
 			HashSet<long> now = new HashSet<long>();
 			List<KeyValuePair<Collider2D, Collider2D>> entered = new List<KeyValuePair<Collider2D, Collider2D>>();
@@ -183,8 +202,9 @@ namespace UnityEngine
 				for (int j = i + 1; j < all.Count && bs[j].min.x <= bs[i].max.x; j++)
 				{
 					if (rbs[i] == null && rbs[j] == null || rbs[i] == (object)rbs[j]) continue;
-					if (!bs[i].Intersects(bs[j]) || !all[i].Overlaps(all[j])) continue;
 					Collider2D a = all[i], b = all[j];
+					if ((ignored[a.gameObject.layer] & (1 << b.gameObject.layer)) != 0 || !bs[i].Intersects(bs[j])) continue;
+					if (a.isTrigger || b.isTrigger ? !a.Overlaps(b) : !Solid(a, b, rbs[i], rbs[j], ref bs[i], ref bs[j])) continue;
 					if (a.id > b.id) { Collider2D t = a; a = b; b = t; }
 					long key = ((long)a.id << 32) | (uint)b.id;
 					now.Add(key);
@@ -204,6 +224,62 @@ namespace UnityEngine
 			foreach (KeyValuePair<Collider2D, Collider2D> p in exited) Contact(p.Key, p.Value, "Exit");
 		}
 
+		// a collider's bounds and what touches them
+		static Bounds Near(Collider2D c) { Bounds b = c.bounds; b.extents += new Vector3(Skin, Skin); return b; }
+
+		// two solid colliders: whether they touch; one that goes into the other is pushed out (and
+		// their bounds follow, for the pairs after)
+		static bool Solid(Collider2D a, Collider2D b, Rigidbody2D ra, Rigidbody2D rb, ref Bounds ba, ref Bounds bb)
+		{
+			Vector2 n, va = ra == null ? Vector2.zero : ra.velocity, vb = rb == null ? Vector2.zero : rb.velocity;
+			float depth = Depth(a, b, (va - vb) * step, out n);
+			bool ma = ra != null && !ra.isKinematic, mb = rb != null && !rb.isKinematic;
+			if (depth <= 0 || !ma && !mb) return depth >= -Skin;
+			float na = n.x * va.x + n.y * va.y, nb = n.x * vb.x + n.y * vb.y;
+			if (na < nb)
+			{
+				float shared = ma && mb ? (ra.mass * na + rb.mass * nb) / (ra.mass + rb.mass) : ma ? nb : na;
+				if (ma) ra.velocity += n * (shared - na);
+				if (mb) rb.velocity += n * (shared - nb);
+			}
+			float push = depth + Skin / 2;
+			if (ma) ra.position += n * (mb ? push / 2 : push);
+			if (mb) rb.position -= n * (ma ? push / 2 : push);
+			ba = Near(a);
+			bb = Near(b);
+			return true;
+		}
+
+		// how far a goes into b (below 0, how far apart they are) and the way out for a: the
+		// shallowest, of the ways it came in by this step's move if any, so that a fast body that
+		// falls deep into the ground near its end comes out on top
+		static float Depth(Collider2D a, Collider2D b, Vector2 moved, out Vector2 n)
+		{
+			Bounds p = a.bounds, q = b.bounds;
+			bool ca = a is CircleCollider2D, cb = b is CircleCollider2D;
+			Vector2 ka = ca ? (Vector2)p.center : Nearest(p, q.center), kb = cb ? (Vector2)q.center : Nearest(q, ka), c = ka - kb;
+			// a circle beside a box's corner, or two circles: along the line between them
+			if ((ca || cb) && c.x != 0 && c.y != 0)
+			{
+				float m = c.magnitude;
+				n = c / m;
+				return (ca ? p.extents.x : 0) + (cb ? q.extents.x : 0) - m;
+			}
+			float[] d = { p.max.x - q.min.x, q.max.x - p.min.x, p.max.y - q.min.y, q.max.y - p.min.y };
+			Vector2[] side = { new Vector2(-1, 0), new Vector2(1, 0), new Vector2(0, -1), new Vector2(0, 1) };
+			int k = 0;
+			for (int i = 1; i < 4; i++) if (d[i] < d[k]) k = i;
+			if (d[k] > 0)
+				for (int i = 0; i < 4; i++)
+					if (CameIn(d[i], side[i], moved) && (!CameIn(d[k], side[k], moved) || d[i] < d[k])) k = i;
+			n = side[k];
+			return d[k];
+		}
+
+		static bool CameIn(float depth, Vector2 n, Vector2 moved) { return depth <= Skin - (n.x * moved.x + n.y * moved.y); }
+
+		static Vector2 Nearest(Bounds b, Vector2 p) { return new Vector2(Mathf.Clamp(p.x, b.min.x, b.max.x), Mathf.Clamp(p.y, b.min.y, b.max.y)); }
+
 		static void Contact(Collider2D a, Collider2D b, string phase)
 		{
 			bool trigger = a.isTrigger || b.isTrigger;
@@ -218,7 +294,7 @@ namespace UnityEngine
 			if (!trigger)
 			{
 				Rigidbody2D ra = self.attachedRigidbody, rb = other.attachedRigidbody;
-				arg = new Collision2D { collider = other, relativeVelocity = (rb == null ? Vector2.zero : rb.velocity) - (ra == null ? Vector2.zero : ra.velocity) };
+				arg = new Collision2D { collider = other, relativeVelocity = (rb == null ? Vector2.zero : rb.before) - (ra == null ? Vector2.zero : ra.before) };
 			}
 			string message = (trigger ? "OnTrigger" : "OnCollision") + phase + "2D";
 			Engine.Send(self.gameObject, message, arg, true, SendMessageOptions.DontRequireReceiver);
