@@ -646,11 +646,11 @@ public static partial class Scene
 	}
 
 	// a horse (Kon) that moves its root, with its own body on the ground (Car_ toggles only its
-	// hit box); ground walkers get no gravity while the stand-in has no ground contact
+	// hit box)
 	static Kon Konik(GameObject go)
 	{
 		go.layer = Enemy;
-		Rb(go, 0, false);
+		Rb(go, Gravity, false);
 		Box(go, 60, 20, false, 0, 10);
 		Kon k = Add<Kon>(go);
 		k.KonAudio = Add<AudioSource>(go);
@@ -678,9 +678,6 @@ public static partial class Scene
 		Kon kon = Konik(root);
 		Car_ c = Wozek(kon);
 		c.Boss = boss;
-		// a guess: a blow throws a cart up, and with no ground contact in the physics stand-in it
-		// never comes back within reach, so one blow of the first sword (3) breaks it
-		c.LifeSetup = 3;
 		c.PartKont = c.transform;
 		GameObject run = Obj("Run", root.transform);
 		RigSpawnSetup rs = Add<RigSpawnSetup>(run);
@@ -708,7 +705,7 @@ public static partial class Scene
 		GameObject anim = Obj("Anim", r.transform);
 		GameObject trzymak = Obj("Trzymak", anim.transform, 5, 20);
 		GameObject wykr = Obj("Wykrywacz", r.transform);
-		Rigidbody2D rb = Rb(r, 0, false);
+		Rigidbody2D rb = Rb(r, Gravity, false);
 		Box(r, 20, 40, false, 0, 20);
 		Wrog w = Add<Wrog>(r);
 		w.Rig = rb;

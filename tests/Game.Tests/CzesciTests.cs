@@ -44,13 +44,16 @@ public class CzesciTests
 	{
 		using (Gra g = Bieg())
 		{
-			NaZiemi(g, "Rycerz", 80);
-			g.Run("spawn WozNuke 20 0");
+			// the cart goes off in lava, ahead of the dragon (the sword takes several blows)
+			NaZiemi(g, "Rycerz", 750);
+			g.Run("spawn WozNuke 600 0", "spawn Lawa 600 0");
 			Czekaj(g, () => UnityEngine.Object.FindObjectOfType<EnemyDeth>() != null, 2);
 			EnemyDeth cialo = UnityEngine.Object.FindObjectOfType<EnemyDeth>();
 			Assert.StartsWith("LotDeth", cialo.Anim.current);
 			Czekaj(g, () => cialo.OnGround, 3);
 			Assert.Equal("Ground", cialo.Anim.current);
+			// at rest on the ground, not sinking into it
+			Assert.Equal(0, cialo.rigidbody2D.velocity.y);
 			Vector3 d = cialo.transform.position - M.Player.position;
 			g.Host.Spawn("Lawa", d.x, d.y);
 			g.Run("frames 2");
@@ -106,7 +109,7 @@ public class CzesciTests
 	{
 		using (Gra g = Bieg())
 		{
-			g.Run("spawn WozNuke 30 0", "wait 0.5");
+			g.Run("spawn WozNuke 600 0", "spawn Lawa 600 0", "wait 0.5");
 			Assert.Null(GameObject.Find("WozNuke(Clone)"));
 			Assert.NotNull(GameObject.Find("BombaNuke(Clone)"));
 			Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<CzesciD>().Length);

@@ -43,7 +43,7 @@ public class EndTests
 		((Action<List<GooglePurchase>, List<GoogleSkuInfo>>)f.GetValue(null))(new List<GooglePurchase> { new GooglePurchase { productId = sku } }, new List<GoogleSkuInfo>());
 	}
 
-	// From the main page: the store card `karta` (9 revive) bought `razy` times.
+	// From the main page: the store card `karta` (0 sword, 1 armour, 9 revive) bought `razy` times.
 	static void Kup(Gra g, int karta, int razy)
 	{
 		g.Run("click BtnShop", "wait 3");
@@ -135,11 +135,14 @@ public class EndTests
 	}
 
 	[Fact]
-	public void TheBossAtTheBaseFallsLevelsRiseAndTheReviewIsAskedOnceAtLevel4()
+	public void TheBossAtTheBaseFallsToABoughtSwordLevelsRiseAndTheReviewIsAskedOnceAtLevel4()
 	{
 		using (Gra g = new Gra())
 		{
 			g.DoMenu();
+			Kupione("mega_coin_pack");
+			Kup(g, 0, 5);
+			Assert.Equal(5, DataCR.instance.UgradeItems[1]);
 			Graj(g);
 			Lec(g, () => Master.instance.JestBossFight);
 			Assert.Contains("Napis1: BOSS\nNapis2: FIGHT\n", g.Screen());

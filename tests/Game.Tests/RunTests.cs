@@ -85,7 +85,7 @@ public class RunTests
 	}
 
 	[Fact]
-	public void KnightsAndCartsScoreKnightsCountAComboAndSmashedHousesAndRocksADestructionCombo()
+	public void KnightsScoreAndCountAComboAndSmashedHousesAndRocksADestructionCombo()
 	{
 		using (Gra g = Bieg())
 		{
@@ -93,11 +93,34 @@ public class RunTests
 			Assert.Contains("LabelBonus: +5", g.Screen());
 			g.Run("spawn Rycerz 15 0", "frames 1");
 			Assert.Contains("LabelCombo: 2", g.Screen());
-			g.Run("wait 2", "spawn Woz 30 0", "wait 0.5");
-			Assert.Contains("LabelBonus: +5", g.Screen());
-			Assert.Null(GameObject.Find("Woz(Clone)"));
-			g.Run("spawn Domek 15 0", "spawn Kamien 30 0", "spawn Domek 45 0", "wait 0.5");
+			g.Run("wait 2", "spawn Domek 15 0", "spawn Kamien 30 0", "spawn Domek 45 0", "wait 0.5");
 			Assert.Contains("LabelDestruction: 3", g.Screen());
+		}
+	}
+
+	[Fact]
+	public void ACartTakesBlowsUnderItsHealthBarLandsBetweenThemAndBreaks()
+	{
+		using (Gra g = new Gra())
+		{
+			g.DoMenu();
+			DataCR.instance.UgradeItems[1] = 6;
+			g.DoGry();
+			g.Run("spawn Teren 0 0");
+			GameObject woz = g.Host.Spawn("Woz", 30, 0);
+			Car_ car = woz.GetComponentInChildren<Car_>();
+			g.Run("wait 0.5");
+			// the best sword (40) of the cart's 100
+			Assert.Equal(60, car.Life);
+			Assert.Contains("PrelMin(Clone): fill 0.6\n", g.Screen());
+			// thrown up, it lands before the next blow
+			Assert.True(woz.rigidbody2D.velocity.y > 0);
+			Lec(g, 5, () => woz.rigidbody2D.velocity.y == 0);
+			Assert.Equal(0, woz.rigidbody2D.velocity.y);
+			Assert.Equal(60, car.Life);
+			Lec(g, 60, () => !woz.activeSelf);
+			Assert.True(car.Life <= 0);
+			Assert.Contains("LabelBonus: +5", g.Screen());
 		}
 	}
 
