@@ -10,8 +10,8 @@ using MeltaRa.Effects.Trails;
 
 public static partial class Scene
 {
-	// layers the scripts compare or mask with
-	public const int Ground = 8, Body = 11, HeadFly = 12, Enemy = 14, Blast = 24, Collector = 26, Lava = 30;
+	// layers the scripts compare or mask with; Pieces is the host's own for loose pieces that fly
+	public const int Ground = 8, Pieces = 9, HeadDive = 10, Body = 11, HeadFly = 12, Enemy = 14, Blast = 24, Collector = 26, Lava = 30;
 	const int GroundMask = 1 << Ground;
 	// ground top is at local y 0 of a castle or segment; a castle or segment is this long
 	const float Length = 2000f;
@@ -351,6 +351,12 @@ public static partial class Scene
 
 	public static void RegisterPrefabs()
 	{
+		// the project's layer collision matrix: the dragon's body (its root switches between the two
+		// head layers) digs through the ground and passes through the enemies and the loose pieces;
+		// the rest touches (rests on the ground, and the ground triggers of riders hear it)
+		foreach (int glowa in new[] { HeadDive, HeadFly })
+			foreach (int l in new[] { Ground, Enemy, Pieces }) Physics2D.IgnoreLayerCollision(glowa, l, true);
+
 		// pools: "P" for the world, "GUI" for screen pop-ups; Pools.Destroy("P") takes both
 		GameObject poolP = Asset("Pool_P");
 		Add<SpawnPool>(poolP).poolName = "P";
@@ -390,6 +396,7 @@ public static partial class Scene
 		// coins
 		Coin(Asset("Coin"));
 		GameObject lata = Asset("CoinLata");
+		lata.layer = Pieces;
 		Rb(lata, Gravity, false);
 		Circle(lata, 5, false);
 		Add<CoinPhysics>(lata);
@@ -478,6 +485,7 @@ public static partial class Scene
 
 	static void Debris(GameObject go, bool zabij = true)
 	{
+		go.layer = Pieces;
 		Rb(go, Gravity, false);
 		Box(go, 10, 10, false);
 		if (zabij) DoPuli(go, "P", 2, 3);
@@ -637,11 +645,11 @@ public static partial class Scene
 	}
 
 	// a horse (Kon) that moves its root, with its own body on the ground (Car_ toggles only its
-	// hit box); ground walkers get no gravity while the stand-in has no ground contact
+	// hit box)
 	static Kon Konik(GameObject go)
 	{
 		go.layer = Enemy;
-		Rb(go, 0, false);
+		Rb(go, Gravity, false);
 		Box(go, 60, 20, false, 0, 10);
 		Kon k = Add<Kon>(go);
 		k.KonAudio = Add<AudioSource>(go);
@@ -669,9 +677,6 @@ public static partial class Scene
 		Kon kon = Konik(root);
 		Car_ c = Wozek(kon);
 		c.Boss = boss;
-		// a guess: a blow throws a cart up, and with no ground contact in the physics stand-in it
-		// never comes back within reach, so one blow of the first sword (3) breaks it
-		c.LifeSetup = 3;
 		c.PartKont = c.transform;
 		GameObject run = Obj("Run", root.transform);
 		RigSpawnSetup rs = Add<RigSpawnSetup>(run);
@@ -699,7 +704,7 @@ public static partial class Scene
 		GameObject anim = Obj("Anim", r.transform);
 		GameObject trzymak = Obj("Trzymak", anim.transform, 5, 20);
 		GameObject wykr = Obj("Wykrywacz", r.transform);
-		Rigidbody2D rb = Rb(r, 0, false);
+		Rigidbody2D rb = Rb(r, Gravity, false);
 		Box(r, 20, 40, false, 0, 20);
 		Wrog w = Add<Wrog>(r);
 		w.Rig = rb;
