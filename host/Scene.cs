@@ -215,6 +215,7 @@ public static partial class Scene
 		m.World0_BazaLoop = Names("W0_B_Z0_L", 4);
 		m.World1_BazaLoop = Names("W1_B_Z0_L", 4);
 		m.World2_BazaLoop = Names("W2_B_Z0_L", 4);
+		TrescSceny(m, om, ak);
 
 		// cameras: Camera_T moves the root; Kam is the 2D camera, Kam2 the background one
 		GameObject camRoot = Root("Camera_T", 280, 18, -600);
@@ -440,6 +441,7 @@ public static partial class Scene
 			"ExploBlack", "Plamka", "GKrew", "BSpBig", "Bomba", "Zloto", "StPartGuiSmall" }) Effect(Asset(e), "P");
 		Popup();
 		Filled(Add<UISprite>(Asset("PrelMin")));
+		Tresc();
 
 		// screens
 		Okienka();

@@ -51,7 +51,8 @@ public class Session
 			case "spawn": Spawn(w[1], Number(w[2]), Number(w[3])); break;
 			case "alert": EtceteraAndroidManager.alertButtonClicked(string.Join(" ", w, 1, w.Length - 1)); Frames(1); break;
 			case "screen": Console.Write(Screen()); break;
-			default: Console.WriteLine("? unknown command " + w[0] + " (wait, frames, touch, release, swipe, key, click, send, spawn, alert, screen)"); break;
+			case "where": Console.Write(Where(w[1])); break;
+			default: Console.WriteLine("? unknown command " + w[0] + " (wait, frames, touch, release, swipe, key, click, send, spawn, alert, screen, where)"); break;
 		}
 	}
 
@@ -133,6 +134,16 @@ public class Session
 			: (GameObject)UnityEngine.Object.Instantiate(asset, at, Quaternion.identity);
 		Console.WriteLine("spawned " + prefab + " at " + go.transform.position);
 		return go;
+	}
+
+	// Every active object (one with a component) whose name starts with the given one, and where it is.
+	static string Where(string name)
+	{
+		System.Text.StringBuilder s = new System.Text.StringBuilder();
+		HashSet<GameObject> seen = new HashSet<GameObject>();
+		foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
+			if (c.name.StartsWith(name) && seen.Add(c.gameObject)) s.Append(c.name).Append(" at ").Append(c.transform.position).Append('\n');
+		return s.ToString();
 	}
 
 	// Every active label's object name and text, every active filled sprite's fill, the open window
