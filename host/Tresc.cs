@@ -13,8 +13,6 @@ public static partial class Scene
 	// assets the scene refers to by field (Master.PartikleSnow, Master.Lawa, ObiektyManager.Partikle_blood)
 	static GameObject snieg, kulaLawy, krewPotwora;
 
-	static GameObject Prefab(string path) { return Resources.Load<GameObject>("Prefab/" + path); }
-
 	// RegisterPrefabs calls it, after the dragons, the castle and the princess
 	static void Tresc()
 	{
@@ -29,7 +27,7 @@ public static partial class Scene
 
 		// the drill: a layer-1 trigger ahead of each dragon's head; a boat it leaves while the
 		// dragon has just been under ground is drilled through (Ludka)
-		foreach (GameObject smok in new[] { kulka, Prefab("Kulka_2"), Prefab("Kulka_3") })
+		foreach (GameObject smok in new[] { kulka, Zarejestrowany("Kulka_2"), Zarejestrowany("Kulka_3") })
 		{
 			GameObject w = Obj("Wiertlo", smok.transform.Find("Srodek/Glowa"), 12);
 			w.layer = 1;
@@ -37,12 +35,12 @@ public static partial class Scene
 		}
 
 		// the castle's tower: with rescued princes on board the camera turns to it
-		GameObject gw = Obj("GdyWieza", Prefab("Zamek0").transform.Find("Wieza"), 0, 20);
+		GameObject gw = Obj("GdyWieza", Zarejestrowany("Zamek0").transform.Find("Wieza"), 0, 20);
 		Box(gw, 200, 240, true);
 		Add<GdyWieza>(gw);
 
 		// the princess's face follows her clips: calm, calling for help, crying, cheering
-		GameObject pr = Prefab("PrincesAnim");
+		GameObject pr = Zarejestrowany("PrincesAnim");
 		Twarz tw = Add<Twarz>(pr);
 		tw.UstaZestaw = new[] { Obj("Usta0", pr.transform), Obj("Usta1", pr.transform), Obj("Usta2", pr.transform) };
 		tw.OczyZestaw = new[] { Obj("Oczy0", pr.transform), Obj("Oczy1", pr.transform) };
@@ -62,7 +60,7 @@ public static partial class Scene
 		m.PartikleSnow = snieg.transform;
 		m.Lawa = kulaLawy.transform;
 		om.Partikle_blood = krewPotwora.transform;
-		om.CoinPhysics = Prefab("CoinLata").transform;
+		om.CoinPhysics = Zarejestrowany("CoinLata").transform;
 		ak.PotworGinie = "PotworGinie";
 		ak.Deth = Names("Deth", 4);
 	}
@@ -97,8 +95,9 @@ public static partial class Scene
 		a.Konterey = new[] { Obj("Siedzisko0", arm.transform, -20, 8).transform, Obj("Siedzisko1", arm.transform, 20, 8).transform };
 		arm.GetComponent<Ludka>().ArmiaSkr = a;
 
-		// the pirate boat: two pirates on deck, whose arrows its looping clip shoots (AtakLucznik);
-		// the stand-in plays a clip once, so its events are laid out over half a minute
+		// the pirate boat: two pirates on deck, whose arrows (Prefab/Strzala, the foot archers') its
+		// looping clip shoots (AtakLucznik); the stand-in plays a clip once, so its events are laid
+		// out over half a minute
 		GameObject lucz = Lodka("Ludka_Lucz_0");
 		Ludka lu = lucz.GetComponent<Ludka>();
 		for (int i = 0; i < 2; i++)
@@ -123,12 +122,6 @@ public static partial class Scene
 			Zdarzenie(klip.events, "w", t, "AtakLucznik", "0");
 			Zdarzenie(klip.events, "w", t + 0.4f, "AtakLucznik", "1");
 		}
-		// the arrow (also built by part A's foot archers; one of the two stays)
-		GameObject strzala = Asset("Strzala");
-		Rb(strzala, 0, true);
-		Box(strzala, 30, 2, true);
-		Add<Wlucznia>(strzala).WluczniaAnim = Effect(Engine.NewAsset("StrzalaAnim"), "P").transform;
-		Add<Strzala>(strzala);
 
 		// the wreck a boat leaves: hull, bow and stern thrown up, sounding where they land
 		foreach (string c in new[] { "CZ_Ludka", "CZ_LudkaP", "CZ_LudkaK" })
