@@ -11,7 +11,7 @@ using MeltaRa.Effects.Trails;
 public static partial class Scene
 {
 	// layers the scripts compare or mask with; Pieces is the host's own for loose pieces that fly
-	public const int Ground = 8, Pieces = 9, HeadDive = 10, Body = 11, HeadFly = 12, Enemy = 14, Blast = 24, Collector = 26, Lava = 30;
+	public const int Ground = 8, Pieces = 9, HeadDive = 10, Body = 11, HeadFly = 12, Lodz = 13, Enemy = 14, Blast = 24, Collector = 26, Lava = 30;
 	const int GroundMask = 1 << Ground;
 	// ground top is at local y 0 of a castle or segment; a castle or segment is this long
 	const float Length = 2000f;
@@ -357,6 +357,7 @@ public static partial class Scene
 		// the rest touches (rests on the ground, and the ground triggers of riders hear it)
 		foreach (int glowa in new[] { HeadDive, HeadFly })
 			foreach (int l in new[] { Ground, Enemy, Pieces }) Physics2D.IgnoreLayerCollision(glowa, l, true);
+		foreach (int l in new[] { HeadDive, HeadFly, Ground, Enemy }) Physics2D.IgnoreLayerCollision(Lodz, l, true);
 
 		// pools: "P" for the world, "GUI" for screen pop-ups; Pools.Destroy("P") takes both
 		GameObject poolP = Asset("Pool_P");

@@ -132,10 +132,13 @@ public static partial class Scene
 		}
 	}
 
-	// a boat (pool P) that floats at the height it was spawned: a solid hull on the surface
+	// a boat (pool P) that floats at the height it was spawned: a solid hull on the surface, on a
+	// layer of the host's that the dragon passes through (to drill it from below) and the host's flat
+	// lake bed too (a terrain scene's lake is a dip in the ground)
 	static GameObject Lodka(string name)
 	{
 		GameObject l = Asset(name);
+		l.layer = Lodz;
 		Rb(l, Gravity, false);
 		Box(l, 80, 16, false);
 		Add<MeshRenderer>(l);

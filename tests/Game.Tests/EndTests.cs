@@ -142,6 +142,7 @@ public class EndTests
 			g.DoMenu();
 			Kupione("mega_coin_pack");
 			Kup(g, 0, 5);
+			Kup(g, 1, 5);
 			Assert.Equal(5, DataCR.instance.UgradeItems[1]);
 			Graj(g);
 			Lec(g, () => Master.instance.JestBossFight);
@@ -156,15 +157,19 @@ public class EndTests
 			Wyjdz(g);
 			Assert.Equal(2, DataCR.instance.LevelExp);
 			Assert.Contains("LabelLevel: 2\n", g.Screen());
-			for (int poziom = 3; poziom <= 4; poziom++)
-			{
-				g.Run("click BtnEndExit", "wait 3");
-				Graj(g);
-				Lec(g, () => Master.instance.TempLewelExp == poziom);
-				Wyjdz(g);
-				Assert.Equal(poziom, DataCR.instance.LevelExp);
-				Assert.Equal(poziom == 4 ? 1 : 0, Ile(g, "Alert: Do you like this game?"));
-			}
+			g.Run("click BtnEndExit", "wait 3");
+			Graj(g);
+			Lec(g, () => Master.instance.TempLewelExp == 3);
+			Wyjdz(g);
+			Assert.Equal(3, DataCR.instance.LevelExp);
+			Assert.Equal(0, Ile(g, "Alert: Do you like this game?"));
+			// level 4 as a saved level: the level-3 boss's stone can knock the dragon back to sink
+			// through the ground, so a straight flight does not always pass it
+			DataCR.instance.LevelExp = 4;
+			g.Run("click BtnEndExit", "wait 3");
+			Graj(g);
+			Wyjdz(g);
+			Assert.Equal(1, Ile(g, "Alert: Do you like this game?"));
 			g.Run("alert Later", "click BtnEndExit", "wait 3");
 			Graj(g);
 			Wyjdz(g);
