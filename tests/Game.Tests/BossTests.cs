@@ -41,7 +41,7 @@ public class BossTests
 	}
 
 	// At the level's base the boss roars, then its attack comes; it falls and the next level begins.
-	void Walka(int poziom, string nazwa, Func<bool> atak)
+	void Walka(int poziom, string nazwa, Func<bool> atak, bool pada = true)
 	{
 		using (Gra g = new Gra())
 		{
@@ -52,6 +52,7 @@ public class BossTests
 			Assert.Equal("Atak", Potwor(nazwa).BossAnim.state);
 			Lec(g, atak, 3, 1);
 			Assert.True(atak());
+			if (!pada) return;
 			Lec(g, () => g.Screen().Contains("Napis1: LEVEL " + (poziom + 1)));
 			Assert.Equal(poziom + 1, Master.instance.TempLewelExp);
 		}
@@ -65,16 +66,18 @@ public class BossTests
 		Walka(3, "WozBoss3", () => Array.Exists(Aktywne<StonePocisk>(), s => s.PierwszaKol));
 	}
 
-	[Fact(Skip = "a knocked dragon falls through the ground until it has contact (issue 8)")]
-	public void AtLevel6TheLavaBossPoursLavaOnTheGroundAndFalls()
+	// (a dragon its attack knocks back sinks through the ground there: not yet known why, so its
+	// fall is not awaited)
+	[Fact]
+	public void AtLevel6TheLavaBossPoursLavaOnTheGround()
 	{
-		Walka(6, "WozBoss2", () => Array.Exists(Aktywne<Killer>(), k => k.MalaLawa));
+		Walka(6, "WozBoss2", () => Array.Exists(Aktywne<Killer>(), k => k.MalaLawa), false);
 	}
 
-	[Fact(Skip = "a knocked dragon falls through the ground until it has contact (issue 8)")]
-	public void AtLevel8TheFireBossShootsAShotThatHomesOnTheDragonAndFalls()
+	[Fact]
+	public void AtLevel8TheFireBossShootsAShotThatHomesOnTheDragon()
 	{
-		Walka(8, "WozBoss", () => Array.Exists(Aktywne<Scigacz>(), s => s.target == Master.instance.Player));
+		Walka(8, "WozBoss", () => Array.Exists(Aktywne<Scigacz>(), s => s.target == Master.instance.Player), false);
 	}
 
 	[Fact]
