@@ -3,15 +3,21 @@ using Xunit;
 
 public class AnimationEventTests
 {
+	// A run in which a knight is killed: its score pop-up (Bonus_1) plays.
+	static Bonus__ Zabity(Gra g)
+	{
+		g.DoMenu();
+		g.DoGry();
+		g.Run("spawn Teren 0 0", "spawn Rycerz 15 0", "frames 2");
+		return Object.FindObjectOfType<Bonus__>();
+	}
+
 	[Fact]
 	public void AKnightsScorePopupEndsThroughItsClipsKoniecEventAtItsTime()
 	{
 		using (Gra g = new Gra())
 		{
-			g.DoMenu();
-			g.DoGry();
-			g.Run("spawn Teren 0 0", "spawn Rycerz 15 0", "frames 2");
-			Bonus__ popup = Object.FindObjectOfType<Bonus__>();
+			Bonus__ popup = Zabity(g);
 			g.Run("wait 0.8");
 			Assert.True(popup.gameObject.activeSelf);
 			Assert.Null(GameObject.Find("CoinMotio(Clone)"));
@@ -27,10 +33,7 @@ public class AnimationEventTests
 	{
 		using (Gra g = new Gra())
 		{
-			g.DoMenu();
-			g.DoGry();
-			g.Run("spawn Teren 0 0", "spawn Rycerz 15 0", "frames 2");
-			Bonus__ popup = Object.FindObjectOfType<Bonus__>();
+			Bonus__ popup = Zabity(g);
 			g.Run("wait 0.5");
 			popup.Anim.Play("Inny");
 			g.Run("wait 1");
