@@ -10,8 +10,8 @@ using MeltaRa.Effects.Trails;
 
 public static partial class Scene
 {
-	// layers the scripts compare or mask with
-	public const int Ground = 8, Body = 11, HeadFly = 12, Enemy = 14, Blast = 24, Collector = 26, Lava = 30;
+	// layers the scripts compare or mask with; Pieces is the host's own for loose pieces that fly
+	public const int Ground = 8, Pieces = 9, HeadDive = 10, Body = 11, HeadFly = 12, Lodz = 13, Enemy = 14, Blast = 24, Collector = 26, Lava = 30;
 	const int GroundMask = 1 << Ground;
 	// ground top is at local y 0 of a castle or segment; a castle or segment is this long
 	const float Length = 2000f;
@@ -95,6 +95,9 @@ public static partial class Scene
 
 	static UISprite Sprajt(string name, Transform parent) { return Add<UISprite>(Obj(name, parent)); }
 
+	// a bar or ring drawn as far as its fillAmount
+	static UISprite Filled(UISprite s) { s.type = UISprite.Type.Filled; return s; }
+
 	static Btn_Id BtnId(string name, Transform parent, int id, float x = 0)
 	{
 		Btn_Id b = Add<Btn_Id>(Obj(name, parent, x));
@@ -154,12 +157,13 @@ public static partial class Scene
 	}
 
 	// ground the dragon digs in: layer 8, top at local y 0, a little longer than the piece, deep
-	// enough that a long dive stays in it (the oxygen runs out first)
+	// enough that a long dive stays in it (the oxygen runs out first), and that a dragon a mine or
+	// lava knocks back, whose lift underground then comes slowly, turns within it
 	static void Ziemia(Transform parent)
 	{
-		GameObject g = Obj("Ziemia", parent, Length / 2, -2500);
+		GameObject g = Obj("Ziemia", parent, Length / 2, -10000);
 		g.layer = Ground;
-		Box(g, Length + 40, 5000, false);
+		Box(g, Length + 40, 20000, false);
 	}
 
 	// ================================================================ the main scene
@@ -214,6 +218,7 @@ public static partial class Scene
 		m.World0_BazaLoop = Names("W0_B_Z0_L", 4);
 		m.World1_BazaLoop = Names("W1_B_Z0_L", 4);
 		m.World2_BazaLoop = Names("W2_B_Z0_L", 4);
+		TrescSceny(m, om, ak);
 
 		// cameras: Camera_T moves the root; Kam is the 2D camera, Kam2 the background one
 		GameObject camRoot = Root("Camera_T", 280, 18, -600);
@@ -278,8 +283,8 @@ public static partial class Scene
 		// HUD: life and oxygen top left, coins and distance top centre, totals and pause top right
 		GameObject topL = Obj("TopLinGame", m.AnchorTopLeft);
 		im.TopLinGame = topL.transform;
-		pm.LifeSprite = Sprajt("LifeSprite", topL.transform);
-		m.PrelTlen = Sprajt("PrelTlen", topL.transform);
+		pm.LifeSprite = Filled(Sprajt("LifeSprite", topL.transform));
+		m.PrelTlen = Filled(Sprajt("PrelTlen", topL.transform));
 		Off(m.PrelTlen.gameObject);
 		GameObject topIn = Obj("TopInGame", m.AnchorTopCenter);
 		im.TopInGame = topIn.transform;
@@ -321,6 +326,7 @@ public static partial class Scene
 		im.InTower = tower.transform;
 		im.RamaOkna = Obj("RamaOkna", tower.transform).transform;
 		im.StronyWwiezy = Obj("StronyWwiezy", tower.transform).transform;
+		CzesciSceny(m, im, om);
 
 		Activate();
 	}
@@ -349,6 +355,13 @@ public static partial class Scene
 
 	public static void RegisterPrefabs()
 	{
+		// the project's layer collision matrix: the dragon's body (its root switches between the two
+		// head layers) digs through the ground and passes through the enemies and the loose pieces;
+		// the rest touches (rests on the ground, and the ground triggers of riders hear it)
+		foreach (int glowa in new[] { HeadDive, HeadFly })
+			foreach (int l in new[] { Ground, Enemy, Pieces }) Physics2D.IgnoreLayerCollision(glowa, l, true);
+		foreach (int l in new[] { HeadDive, HeadFly, Ground, Enemy }) Physics2D.IgnoreLayerCollision(Lodz, l, true);
+
 		// pools: "P" for the world, "GUI" for screen pop-ups; Pools.Destroy("P") takes both
 		GameObject poolP = Asset("Pool_P");
 		Add<SpawnPool>(poolP).poolName = "P";
@@ -369,8 +382,8 @@ public static partial class Scene
 		Princess();
 
 		// pieces thrown with a velocity (rigidbody2D dereferenced by the spawner), before the
-		// soldiers, whose RycerzDeth field holds one of them
-		foreach (string d in new[] { "RycerzDeth", "Kosc0", "Kosc1", "Kosc2", "CZ_dom" }) Debris(Asset(d));
+		// soldiers, whose RycerzDeth field holds one of them; all but the bones despawn themselves
+		foreach (string d in new[] { "RycerzDeth", "Kosc0", "Kosc1", "Kosc2", "CZ_dom" }) Debris(Asset(d), d.StartsWith("Kosc"));
 
 		// castles (Master.KtoryZamek) and what they spawn
 		GameObject zamek = Zamek();
@@ -378,17 +391,17 @@ public static partial class Scene
 		// what a terrain scene adds (placed by the spawn command; Teren.Start moves it to the end
 		// of the chain): a stretch of terrain with a row of coins
 		Monety(Obj("Monety", Odcinek(Asset("Teren")).transform, Length * 0.4f, 10), 6);
-		Piechur(Asset("Rycerz"), 4);
+		Piechur(Asset("Rycerz"), 3);
 		Piechur(Asset("Tarczownik"), 5);
 		Piechur(Asset("Lucznik"), 6);
-		GameObject boss = Woz(Asset("KonRyc_B"), true);
-		foreach (string b in new[] { "WozBoss", "WozBoss2", "WozBoss3" }) Resources.Add("Prefab/" + b, boss);
+		Bossowie();
 		// a plain cart (terrain WozSpamer)
 		Woz(Asset("Woz"), false);
 
 		// coins
 		Coin(Asset("Coin"));
 		GameObject lata = Asset("CoinLata");
+		lata.layer = Pieces;
 		Rb(lata, Gravity, false);
 		Circle(lata, 5, false);
 		Add<CoinPhysics>(lata);
@@ -432,13 +445,14 @@ public static partial class Scene
 		GameObject kamien = Asset("Kamien");
 		Box(kamien, 30, 30, true, 0, 15);
 		Add<Kamien>(kamien).DoWylaczenia = Obj("Sprajt", kamien.transform);
-		Debris(Asset("KamienFiz"));
+		Debris(Asset("KamienFiz"), false);
 
 		// effects: blank but returned to their pool, so pools do not grow
 		foreach (string e in new[] { "PartDSmal", "PartDym", "PExplo", "PExplo2", "Partikle1", "Partikle2", "PExploOwca",
 			"ExploBlack", "Plamka", "GKrew", "BSpBig", "Bomba", "Zloto", "StPartGuiSmall" }) Effect(Asset(e), "P");
 		Popup();
-		Add<UISprite>(Asset("PrelMin"));
+		Filled(Add<UISprite>(Asset("PrelMin")));
+		Tresc();
 
 		// screens
 		Okienka();
@@ -448,7 +462,8 @@ public static partial class Scene
 		GameObject revive = Asset("ReviveBtn");
 		ReviveBtn rb = Add<ReviveBtn>(revive);
 		rb.Serce = Obj("Serce", revive.transform).transform;
-		rb.prel = Sprajt("Prel", revive.transform);
+		rb.prel = Filled(Sprajt("Prel", revive.transform));
+		Czesci();
 		RegisterSpamery();
 	}
 
@@ -475,11 +490,12 @@ public static partial class Scene
 		z.TimeDoZabiciaMax = max;
 	}
 
-	static void Debris(GameObject go)
+	static void Debris(GameObject go, bool zabij = true)
 	{
+		go.layer = Pieces;
 		Rb(go, Gravity, false);
 		Box(go, 10, 10, false);
-		DoPuli(go, "P", 2, 3);
+		if (zabij) DoPuli(go, "P", 2, 3);
 	}
 
 	// ---------------------------------------------------------------- the dragon
@@ -639,11 +655,11 @@ public static partial class Scene
 	}
 
 	// a horse (Kon) that moves its root, with its own body on the ground (Car_ toggles only its
-	// hit box); ground walkers get no gravity while the stand-in has no ground contact
+	// hit box)
 	static Kon Konik(GameObject go)
 	{
 		go.layer = Enemy;
-		Rb(go, 0, false);
+		Rb(go, Gravity, false);
 		Box(go, 60, 20, false, 0, 10);
 		Kon k = Add<Kon>(go);
 		k.KonAudio = Add<AudioSource>(go);
@@ -671,9 +687,6 @@ public static partial class Scene
 		Kon kon = Konik(root);
 		Car_ c = Wozek(kon);
 		c.Boss = boss;
-		// a guess: a blow throws a cart up, and with no ground contact in the physics stand-in it
-		// never comes back within reach, so one blow of the first sword (3) breaks it
-		c.LifeSetup = 3;
 		c.PartKont = c.transform;
 		GameObject run = Obj("Run", root.transform);
 		RigSpawnSetup rs = Add<RigSpawnSetup>(run);
@@ -693,14 +706,15 @@ public static partial class Scene
 		return root;
 	}
 
-	// a foot soldier (Wrog); AkcjaState is the state its detector starts: 4 run, 5 shield, 6 archer
+	// a foot soldier (Wrog); AkcjaState is the state its detector starts: 3 spear throw, then 4 run;
+	// 5 shield, 6 archer
 	static void Piechur(GameObject r, int akcja)
 	{
 		r.layer = Enemy;
 		GameObject anim = Obj("Anim", r.transform);
 		GameObject trzymak = Obj("Trzymak", anim.transform, 5, 20);
 		GameObject wykr = Obj("Wykrywacz", r.transform);
-		Rigidbody2D rb = Rb(r, 0, false);
+		Rigidbody2D rb = Rb(r, Gravity, false);
 		Box(r, 20, 40, false, 0, 20);
 		Wrog w = Add<Wrog>(r);
 		w.Rig = rb;
@@ -776,7 +790,7 @@ public static partial class Scene
 		Tekst("Label", BtnId("BtnIntro", l.transform, -3, 2).transform, 95);
 	}
 
-	struct Item { public int id, title, opis, opisUp, lewel; public bool single; }
+	struct Item { public int id, title, opis, opisUp, lewel; public bool single, equip, upEquip; }
 
 	static void Sklep()
 	{
@@ -818,6 +832,7 @@ public static partial class Scene
 		st.DostepneBuyBtn = Obj("DostepneBuy", st.BtnBuy.transform);
 		st.BtnEquip = Obj("BtnEquip", p);
 		st.BtnEquipSkr = Add<btn_Equip>(st.BtnEquip);
+		Tekst("LabelEquip", st.BtnEquip.transform, 17);
 		st.DostepneWKat = new List<UILabel> { Label("LabelAvailable", p) };
 		Add<UISprite>(Obj("BtnCoinDubbler", p)).gameObject.AddComponent<btnCoinDubbler>();
 		Add<UISprite>(Obj("BtnRemoveAds", p)).gameObject.AddComponent<btnRemovAdds>();
@@ -840,6 +855,10 @@ public static partial class Scene
 			new Item { id = 8, title = 74, opis = 75, opisUp = 76, lewel = 3 },	// coin bomb
 			new Item { id = 9, title = 80, opis = 81, opisUp = 82, lewel = 4 },	// lord of the skies
 			new Item { id = 0, title = 72, opis = 73, opisUp = 73, lewel = 1, single = true },	// revive: SingleUseItems[0]
+			// no text names an equip item, so unused caption words stand in; nothing reads what is equipped
+			new Item { id = 0, title = 96, opis = 102, opisUp = 102, lewel = 1, equip = true },	// EquipItems[0]
+			new Item { id = 1, title = 107, opis = 108, opisUp = 108, lewel = 1, equip = true },	// EquipItems[1]
+			new Item { id = 0, title = 104, opis = 103, opisUp = 103, lewel = 1, upEquip = true },	// UpgradeEquipItem[0]
 		};
 		for (int i = 0; i < items.Length; i++)
 		{
@@ -852,9 +871,11 @@ public static partial class Scene
 			it.Opis_po_Upgr = items[i].opisUp;
 			it.WymagLewelExp = items[i].lewel;
 			it.SingleUseItem = items[i].single;
-			it.UgradeItem = !items[i].single;
+			it.EquipItem = items[i].equip;
+			it.UpgradeEquipItem = items[i].upEquip;
+			it.UgradeItem = !items[i].single && !it.EquipItem && !it.UpgradeEquipItem;
 			it.RodzajId = items[i].single ? 45 : 46;
-			it.Price = it.PriceAndr = 500;
+			it.Price = it.PriceAndr = it.EquipItem ? 200 : 500;
 			it.PriceUpgrade = it.PriceUpgradeAndr = i < 2 ? new[] { 300, 1000, 3000, 6000, 10000 } : new[] { 200, 600, 1500, 3000, 6000 };
 			strona.ItemsSkr.Add(it);
 		}
@@ -890,7 +911,7 @@ public static partial class Scene
 		en.WKolkoObj = Obj("WKolko", n).transform;
 		en.ZBokuObj = Obj("ZBoku", n).transform;
 		en.PrelTlo = Sprajt("PrelTlo", n);
-		en.Prel = Sprajt("Prel", en.PrelTlo.transform);
+		en.Prel = Filled(Sprajt("Prel", en.PrelTlo.transform));
 		en.KoronaStart = Obj("KoronaStart", n, -224.4f, -10).transform;
 		en.KoronaEnd = Obj("KoronaEnd", n, 225, -10).transform;
 		en.KoronaRot = Off(Obj("KoronaRot", n)).transform;

@@ -55,8 +55,7 @@ public static partial class Scene
 	{
 		GameObject o = Asset("Owca");
 		o.layer = 25;	// Kulka and Zbieracz eat layer 25
-		// a ground walker: no gravity while the stand-in has no ground contact (as the soldiers)
-		Rb(o, 0, false);
+		Rb(o, Gravity, false);
 		Box(o, 20, 14, false, 0, 7);
 		Food f = Add<Food>(o);
 		f.Anim = Add<Animation>(Obj("Anim", o.transform));
@@ -119,7 +118,7 @@ public static partial class Scene
 		GameObject c = Asset("Car_1");
 		c.layer = Enemy;
 		Transform t = c.transform;
-		Rb(c, 0, false);
+		Rb(c, Gravity, false);
 		Box(c, 80, 40, false, 0, 15);
 		Car car = Add<Car>(c);
 		car.KonAudio = Add<AudioSource>(c);
@@ -130,8 +129,8 @@ public static partial class Scene
 		car.Sprawdzacz = Obj("Sprawdzacz", t, 90, 10).transform;
 		car.PodlozeMAska = car.whatIsGround = GroundMask;
 		car.PrelSkr = Add<Prel>(Off(Obj("Prel", t, 0, 60)));
-		// a guess: a blast (2) throws it up and with no ground contact it never comes back, so one
-		// blast breaks it (the parts Demage knocks off show only on a blast it survives)
+		// a guess: blasts alone hurt it (2 each), so one blast breaks it (the parts Demage knocks off
+		// show only on a blast it survives)
 		car.LifeSetup = 2;
 		GameObject wykr = Obj("Wykrywacz", t);
 		Add<Wykrywacz>(wykr).CarSkr = car;

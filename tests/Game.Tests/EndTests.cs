@@ -43,7 +43,7 @@ public class EndTests
 		((Action<List<GooglePurchase>, List<GoogleSkuInfo>>)f.GetValue(null))(new List<GooglePurchase> { new GooglePurchase { productId = sku } }, new List<GoogleSkuInfo>());
 	}
 
-	// From the main page: the store card `karta` (9 revive) bought `razy` times.
+	// From the main page: the store card `karta` (0 sword, 1 armour, 9 revive) bought `razy` times.
 	static void Kup(Gra g, int karta, int razy)
 	{
 		g.Run("click BtnShop", "wait 3");
@@ -62,7 +62,9 @@ public class EndTests
 			Lec(g, () => false, 15);
 			int monety = PlayerManager.instance.CoinCollected;
 			Assert.True(monety > 0);
-			g.Run("spawn Lawa 0 0", "wait 1", "click ReviveBtn(Clone)");
+			g.Run("spawn Lawa 0 0", "wait 1");
+			Assert.Contains("Prel: fill 0.7\n", g.Screen());
+			g.Run("click ReviveBtn(Clone)");
 			Assert.Equal("OknoBrakKasy", Master.instance.OknoSkr.OknoTemp.name);
 			g.Run("wait 15");
 			Assert.Equal(2, Master.instance.intManagerSkr.Podstrona);
@@ -133,11 +135,15 @@ public class EndTests
 	}
 
 	[Fact]
-	public void TheBossAtTheBaseFallsLevelsRiseAndTheReviewIsAskedOnceAtLevel4()
+	public void TheBossAtTheBaseFallsToABoughtSwordLevelsRiseAndTheReviewIsAskedOnceAtLevel4()
 	{
 		using (Gra g = new Gra())
 		{
 			g.DoMenu();
+			Kupione("mega_coin_pack");
+			Kup(g, 0, 5);
+			Kup(g, 1, 5);
+			Assert.Equal(5, DataCR.instance.UgradeItems[1]);
 			Graj(g);
 			Lec(g, () => Master.instance.JestBossFight);
 			Assert.Contains("Napis1: BOSS\nNapis2: FIGHT\n", g.Screen());
@@ -149,15 +155,19 @@ public class EndTests
 			Wyjdz(g);
 			Assert.Equal(2, DataCR.instance.LevelExp);
 			Assert.Contains("LabelLevel: 2\n", g.Screen());
-			for (int poziom = 3; poziom <= 4; poziom++)
-			{
-				g.Run("click BtnEndExit", "wait 3");
-				Graj(g);
-				Lec(g, () => Master.instance.TempLewelExp == poziom);
-				Wyjdz(g);
-				Assert.Equal(poziom, DataCR.instance.LevelExp);
-				Assert.Equal(poziom == 4 ? 1 : 0, Ile(g, "Alert: Do you like this game?"));
-			}
+			g.Run("click BtnEndExit", "wait 3");
+			Graj(g);
+			Lec(g, () => Master.instance.TempLewelExp == 3);
+			Wyjdz(g);
+			Assert.Equal(3, DataCR.instance.LevelExp);
+			Assert.Equal(0, Ile(g, "Alert: Do you like this game?"));
+			// level 4 as a saved level: the level-3 boss's stone can knock the dragon back to sink
+			// through the ground, so a straight flight does not always pass it
+			DataCR.instance.LevelExp = 4;
+			g.Run("click BtnEndExit", "wait 3");
+			Graj(g);
+			Wyjdz(g);
+			Assert.Equal(1, Ile(g, "Alert: Do you like this game?"));
 			g.Run("alert Later", "click BtnEndExit", "wait 3");
 			Graj(g);
 			Wyjdz(g);

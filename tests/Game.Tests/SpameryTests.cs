@@ -9,14 +9,15 @@ public class SpameryTests
 {
 	static Master M { get { return Master.instance; } }
 
-	// A run at a level reached before (the saved level), with the armour's lives and, if asked,
-	// the revive item bought.
+	// A run at a level reached before (the saved level), with the armour's lives, the best sword
+	// (a cart takes three blows) and, if asked, the revive item bought.
 	static Gra Bieg(int poziom, bool odrodzenie = false)
 	{
 		Gra g = new Gra();
 		g.DoMenu();
 		DataCR.instance.LevelExp = poziom;
 		DataCR.instance.UgradeItems[0] = 5;
+		DataCR.instance.UgradeItems[1] = 6;
 		DataCR.instance.SingleUseItems[0] = odrodzenie;
 		DataCR.instance.SaveZmienne();
 		g.Again();
@@ -119,9 +120,9 @@ public class SpameryTests
 			Lec(g, 60, () => strzela() != null);
 			Assert.NotNull(strzela());
 			Func<bool> zabity = Zabity("WozLucz");
-			Armia woz = g.Host.Spawn("WozLucz", 0, 0).GetComponent<Armia>();
+			Armia woz = strzela();
 			Wrog lucznik = woz.WrogSkr[0];
-			Lec(g, 3, zabity);
+			Lec(g, 60, zabity);
 			Assert.True(zabity());
 			Assert.False(lucznik.gameObject.activeSelf);
 		}
