@@ -356,10 +356,11 @@ public static partial class Scene
 	public static void RegisterPrefabs()
 	{
 		// the project's layer collision matrix: the dragon's body (its root switches between the two
-		// head layers) digs through the ground and passes through the enemies and the loose pieces;
+		// head layers) digs through the ground and passes through the enemies, the loose pieces
+		// and the sheep (25, eaten by its triggers);
 		// the rest touches (rests on the ground, and the ground triggers of riders hear it)
 		foreach (int glowa in new[] { HeadDive, HeadFly })
-			foreach (int l in new[] { Ground, Enemy, Pieces }) Physics2D.IgnoreLayerCollision(glowa, l, true);
+			foreach (int l in new[] { Ground, Enemy, Pieces, 25 }) Physics2D.IgnoreLayerCollision(glowa, l, true);
 		foreach (int l in new[] { HeadDive, HeadFly, Ground, Enemy }) Physics2D.IgnoreLayerCollision(Lodz, l, true);
 
 		// pools: "P" for the world, "GUI" for screen pop-ups; Pools.Destroy("P") takes both
