@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class EasyTouch : MonoBehaviour
 {
-	public enum SwipeType { None, Left, Right, Up, Down }
+	public enum SwipeType { Left, Right, Up, Down }
 
 	public delegate void TouchStartHandler(Gesture gesture);
 	public delegate void TouchUpHandler(Gesture gesture);

@@ -170,7 +170,7 @@ sealed class GoPathProperty : GoTweenProperty
 	internal override void Apply(float f)
 	{
 		tr.position = path.PointAt(f) + offset;
-		if (lookTarget != null) tr.LookAt(lookTarget);
+		if (lookTarget != null) tr.LookAt(lookTarget.position);
 	}
 }
 

@@ -1,6 +1,6 @@
 // Stands in for the Google Play Games plug-in (PlayGameServices, GPGManager, GPGSnapshot,
 // GPGSnapshotMetadata, GPGSnapshotConflictPolicy). Sign-in succeeds locally; scores and
-// achievements are printed and kept in PlayGameServices.recorded; a snapshot is kept as a file
+// achievements are printed; a snapshot is kept as a file
 // Application.persistentDataPath/PlayGamesSnapshots/<name>. Answers come in a later frame.
 using System;
 using System.Collections.Generic;
@@ -20,9 +20,6 @@ public class GPGSnapshotMetadata { }
 public static class PlayGameServices
 {
 	internal static bool signedIn;
-	// The leaderboard and achievement calls, in order, as "submitScore <id> <score>" and
-	// "unlockAchievement <id>".
-	public static readonly List<string> recorded = new List<string>();
 
 	public static void authenticate() { PluginRunner.Later(GPGManager.authenticated); }
 
@@ -40,7 +37,6 @@ public static class PlayGameServices
 
 	static void Record(string call)
 	{
-		recorded.Add(call);
 		Debug.Log("Play Games: " + call);
 	}
 

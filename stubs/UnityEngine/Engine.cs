@@ -20,8 +20,8 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		static float fixedAccumulator;
 		static int? levelToLoad;
+		internal static int frame;
 
-		public static int frame;
 		// The host builds the scene of a level here; Application.LoadLevel asks for it at the end of the frame.
 		public static Action<int> SceneLoader;
 		// Application.Quit asks the host to stop.
@@ -49,8 +49,6 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.frameCount = frame;
-			Time.unscaledDeltaTime = realDelta;
-			Time.realtimeSinceStartup += realDelta;
 			Time.frameDelta = Mathf.Min(realDelta, 0.3333f) * Time.timeScale;
 			Time.time += Time.frameDelta;
 			RunStarts();
@@ -60,7 +58,6 @@ namespace UnityEngine
 			{
 				fixedAccumulator -= Time.fixedDeltaTime;
 				Time.inFixed = true;
-				Time.fixedTime += Time.fixedDeltaTime;
 				Each("FixedUpdate");
 				Physics2D.Simulate(Time.fixedDeltaTime);
 				Time.inFixed = false;
@@ -552,7 +549,6 @@ namespace UnityEngine
 
 	public class AsyncOperation : YieldInstruction
 	{
-		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
+		internal bool isDone { get; set; }
 	}
 }

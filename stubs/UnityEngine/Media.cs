@@ -1,5 +1,5 @@
 // Stand-in for Unity's audio, animation and particle components: they hold their state (the
-// clip playing, the state asked for, the particles emitted); nothing is heard or drawn. The events
+// clip playing, the state asked for); nothing is heard or drawn. The events
 // of the clips are sent at their times while their state or clip plays (Engine.Step).
 using System.Collections.Generic;
 
@@ -14,13 +14,13 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f;
-		public bool mute, loop, playOnAwake = true;
+		public bool mute, playOnAwake = true;
+		internal bool loop;
 		float started = -1f;
 		// a clip plays for its length (blank placeholder clips have none)
 		public bool isPlaying { get { return started >= 0 && clip != null && (loop || Time.time - started < clip.length); } }
 		public void Play() { started = Time.time; }
 		public void Stop() { started = -1f; }
-		public void PlayOneShot(AudioClip c) { }
 	}
 
 	public sealed class AudioListener : Behaviour
@@ -77,7 +77,6 @@ namespace UnityEngine
 		internal readonly ClipTime clip = new ClipTime();
 		string current;
 		public string state { get { return current; } private set { current = value; clip.Play(value); } }
-		public float speed = 1f;
 		public bool GetBool(string n) { bool b; return bools.TryGetValue(n, out b) && b; }
 		public void SetBool(string n, bool v) { bools[n] = v; }
 		public void Play(string s) { state = s; }
@@ -88,7 +87,7 @@ namespace UnityEngine
 		public void ForceStateNormalizedTime(float t) { }
 	}
 
-	public sealed class Animation : Behaviour, System.Collections.IEnumerable
+	public sealed class Animation : Behaviour
 	{
 		readonly List<string> clips = new List<string>();
 		public List<AnimationEvent> events = new List<AnimationEvent>();
@@ -98,35 +97,25 @@ namespace UnityEngine
 		public bool isPlaying { get { return current != null; } }
 		public bool Play() { current = clips.Count > 0 ? clips[0] : string.Empty; return true; }
 		public bool Play(string s) { current = s; return true; }
-		public void CrossFade(string s) { current = s; }
-		public void CrossFade(string s, float t) { current = s; }
 		public void CrossFadeQueued(string s) { if (current == null) current = s; }
-		public void Stop() { current = null; }
 		public void Rewind() { }
 		public void AddClip(AnimationClip c, string n) { clips.Add(n); }
-		public void RemoveClip(string n) { clips.Remove(n); }
-		public System.Collections.IEnumerator GetEnumerator() { return clips.GetEnumerator(); }
 	}
 	public class AnimationClip : Object { }
 
 	public sealed class ParticleSystem : Component
 	{
 		public bool enableEmission = true;
-		public bool playOnAwake = true;
 		public Color startColor = Color.white;
-		public float startSize = 1f, startSpeed = 1f;
-		public float duration = 1f;
-		public bool loop;
-		public int emitted { get; private set; }
+		internal float duration = 1f;
+		internal bool loop;
 		float started = -1f;
 		public bool isPlaying { get { return started >= 0 && (loop || Time.time - started < duration); } }
 		public void Play() { started = Time.time; }
 		public void Play(bool withChildren) { Play(); }
 		public void Stop() { started = -1f; }
-		public void Clear() { emitted = 0; }
-		public void Emit(int count) { emitted += count; }
+		public void Emit(int count) { }
 		// nothing is simulated: a system is alive while it plays its duration
-		public bool IsAlive() { return isPlaying; }
 		public bool IsAlive(bool withChildren) { return isPlaying; }
 	}
 }

@@ -39,7 +39,6 @@ namespace UnityEngine
 		}
 		public void AddRelativeForce(Vector2 f, ForceMode2D mode) { AddForce((Vector2)transform.TransformDirection(f), mode); }
 		public void Sleep() { sleeping = true; }
-		public void WakeUp() { sleeping = false; }
 
 		internal void Integrate(float dt)
 		{
@@ -56,10 +55,8 @@ namespace UnityEngine
 	{
 		public bool isTrigger;
 		public Vector2 center;
-		public Vector2 offset { get { return center; } set { center = value; } }
-		public Rigidbody2D attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody2D>(); } }
-		public Rigidbody2D rigidbody { get { return attachedRigidbody; } }
-		public abstract Bounds bounds { get; }
+		internal Rigidbody2D attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody2D>(); } }
+		internal abstract Bounds bounds { get; }
 		internal virtual bool Overlaps(Collider2D o) { return bounds.Intersects(o.bounds); }
 		internal virtual bool Contains(Vector2 p) { return bounds.Contains(p); }
 		internal virtual float DistanceTo(Vector2 p)
@@ -68,7 +65,7 @@ namespace UnityEngine
 			float dx = Mathf.Max(Mathf.Max(b.min.x - p.x, 0), p.x - b.max.x), dy = Mathf.Max(Mathf.Max(b.min.y - p.y, 0), p.y - b.max.y);
 			return Mathf.Sqrt(dx * dx + dy * dy);
 		}
-		protected Bounds BoundsOf(Vector2[] localPoints)
+		internal Bounds BoundsOf(Vector2[] localPoints)
 		{
 			Vector3 min = new Vector3(float.MaxValue, float.MaxValue), max = new Vector3(float.MinValue, float.MinValue);
 			foreach (Vector2 lp in localPoints)
@@ -87,7 +84,7 @@ namespace UnityEngine
 	public sealed class BoxCollider2D : Collider2D
 	{
 		public Vector2 size = Vector2.one;
-		public override Bounds bounds
+		internal override Bounds bounds
 		{
 			get
 			{
@@ -102,7 +99,7 @@ namespace UnityEngine
 		public float radius = 0.5f;
 		Vector2 Centre { get { return transform.TransformPoint(center); } }
 		float WorldRadius { get { Vector3 s = transform.lossyScale; return radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Abs(s.y)); } }
-		public override Bounds bounds
+		internal override Bounds bounds
 		{
 			get { Vector3 c = Centre; float r = WorldRadius; return new Bounds(new Vector3(c.x, c.y, transform.position.z), new Vector3(2 * r, 2 * r, 0)); }
 		}
@@ -119,7 +116,7 @@ namespace UnityEngine
 	public sealed class PolygonCollider2D : Collider2D
 	{
 		public Vector2[] points = new Vector2[0];
-		public override Bounds bounds { get { return BoundsOf(points); } }
+		internal override Bounds bounds { get { return BoundsOf(points); } }
 	}
 
 	public class Collision2D
@@ -127,8 +124,6 @@ namespace UnityEngine
 		public Collider2D collider;
 		public Vector2 relativeVelocity;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody2D rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public struct RaycastHit2D
@@ -136,16 +131,12 @@ namespace UnityEngine
 		public Collider2D collider;
 		public Vector2 point;
 		public float distance;
-		public float fraction;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody2D rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 		public static implicit operator bool(RaycastHit2D h) { return h.collider != null; }
 	}
 
 	public static class Physics2D
 	{
-		public const int DefaultRaycastLayers = ~(1 << 2);
-		public static Vector2 gravity = new Vector2(0, -9.81f);
+		internal static Vector2 gravity = new Vector2(0, -9.81f);
 
 		static readonly HashSet<long> touching = new HashSet<long>();
 		static readonly Dictionary<long, KeyValuePair<Collider2D, Collider2D>> pairs = new Dictionary<long, KeyValuePair<Collider2D, Collider2D>>();
@@ -302,8 +293,6 @@ namespace UnityEngine
 			if (body != null && body.gameObject != self.gameObject) Engine.Send(body.gameObject, message, arg, true, SendMessageOptions.DontRequireReceiver);
 		}
 
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) { return Raycast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers); }
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) { return Raycast(origin, direction, distance, DefaultRaycastLayers); }
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
 		{
 			Vector2 d = direction.normalized;
@@ -314,7 +303,7 @@ namespace UnityEngine
 				float t;
 				if (!RayBounds(origin, d, c.bounds, out t) || t > distance || t >= bestT) continue;
 				bestT = t;
-				best = new RaycastHit2D { collider = c, point = origin + d * t, distance = t, fraction = float.IsInfinity(distance) ? 0 : t / distance };
+				best = new RaycastHit2D { collider = c, point = origin + d * t, distance = t };
 			}
 			return best;
 		}
@@ -337,13 +326,11 @@ namespace UnityEngine
 			return true;
 		}
 
-		public static Collider2D OverlapPoint(Vector2 point) { return OverlapPoint(point, DefaultRaycastLayers); }
 		public static Collider2D OverlapPoint(Vector2 point, int layerMask)
 		{
 			foreach (Collider2D c in Colliders(layerMask)) if (c.Contains(point)) return c;
 			return null;
 		}
-		public static Collider2D OverlapCircle(Vector2 point, float radius) { return OverlapCircle(point, radius, DefaultRaycastLayers); }
 		public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
 		{
 			Collider2D[] all = OverlapCircleAll(point, radius, layerMask);

@@ -5,18 +5,17 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { Depth = 3 }
 
 	public sealed class Camera : Behaviour
 	{
 		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public float fieldOfView = 60f;
-		public float nearClipPlane = 0.3f, farClipPlane = 1000f;
+		internal float fieldOfView = 60f;
+		public float nearClipPlane = 0.3f;
 		public float depth;
 		public int cullingMask = -1;
-		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public Color backgroundColor;
+		public CameraClearFlags clearFlags;
 
 		public static Camera main
 		{
@@ -26,7 +25,7 @@ namespace UnityEngine
 				return null;
 			}
 		}
-		public float aspect { get { return (float)Screen.width / Screen.height; } }
+		internal float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		float HalfHeight(float z) { return orthographic ? orthographicSize : z * Mathf.Sin(fieldOfView * 0.5f * Mathf.Deg2Rad) / Mathf.Cos(fieldOfView * 0.5f * Mathf.Deg2Rad); }
 
@@ -60,13 +59,11 @@ namespace UnityEngine
 	{
 		[SerializeField] bool m_Enabled = true;
 		public Material material = new Material("Default");
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 		public Material[] materials = new Material[0];
 		public string sortingLayerName = "Default";
 		public int sortingOrder;
 		public bool isVisible { get; internal set; }
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		internal static void UpdateVisibility()
 		{
@@ -82,11 +79,9 @@ namespace UnityEngine
 	}
 	public class MeshRenderer : Renderer { }
 	public class SpriteRenderer : Renderer { public Color color = Color.white; }
-	public class ParticleSystemRenderer : Renderer { }
 
 	public sealed class MeshFilter : Component { public Mesh mesh; }
 
-	public class Shader : Object { }
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
 

@@ -13,17 +13,14 @@ namespace UnityEngine
 		internal static bool inFixed;
 		static float scale = 1f;
 		public static float time;
-		public static float fixedTime;
-		public static float unscaledDeltaTime;
-		public static float realtimeSinceStartup;
-		public static int frameCount;
+		internal static int frameCount;
 		public static float fixedDeltaTime = 0.02f;
 		// inside FixedUpdate deltaTime is the fixed step, as in Unity
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : frameDelta; } }
 		public static float timeScale { get { return scale; } set { scale = Mathf.Max(0f, value); } }
 		internal static void Reset()
 		{
-			frameDelta = 0; inFixed = false; scale = 1f; time = fixedTime = unscaledDeltaTime = realtimeSinceStartup = 0; frameCount = 0; fixedDeltaTime = 0.02f;
+			frameDelta = 0; inFixed = false; scale = 1f; time = 0; frameCount = 0; fixedDeltaTime = 0.02f;
 		}
 	}
 
@@ -32,11 +29,9 @@ namespace UnityEngine
 		// The host prints; tests may listen too.
 		public static Action<string> Output = Console.WriteLine;
 		public static void Log(object message) { Output(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Output("Warning: " + message); }
+		internal static void LogWarning(object message) { Output("Warning: " + message); }
 		public static void LogError(object message) { Output("Error: " + message); }
 		public static void LogException(Exception e) { Output("Exception: " + e); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
 	}
 
 	public enum SystemLanguage { ChineseSimplified, ChineseTraditional, English, French, German, Polish, Spanish, Unknown }
@@ -44,7 +39,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int targetFrameRate = -1;
-		public static int loadedLevel;
 		public static string persistentDataPath
 		{
 			get
@@ -73,7 +67,7 @@ namespace UnityEngine
 			}
 		}
 		public static void Quit() { Debug.Log("Application.Quit"); Engine.QuitRequested = true; }
-		public static void LoadLevel(int index) { loadedLevel = index; Engine.RequestLevel(index); }
+		public static void LoadLevel(int index) { Engine.RequestLevel(index); }
 		// Terrain scenes are not part of the project: the operation completes with nothing loaded.
 		public static AsyncOperation LoadLevelAdditiveAsync(string levelName)
 		{
@@ -89,7 +83,7 @@ namespace UnityEngine
 		public static bool fullScreen;
 	}
 
-	public enum KeyCode { None, A, D, W, Space, Escape }
+	public enum KeyCode { A, D, W, Space, Escape }
 
 	public static class Input
 	{
@@ -147,7 +141,7 @@ namespace UnityEngine
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
 	}
 
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] internal sealed class SerializeField : Attribute { }
 	public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute(float height) { } }
