@@ -121,7 +121,7 @@ namespace UnityEngine
 
 	public class Collision2D
 	{
-		public Collider2D collider;
+		internal Collider2D collider;
 		public Vector2 relativeVelocity;
 		public GameObject gameObject { get { return collider.gameObject; } }
 	}
