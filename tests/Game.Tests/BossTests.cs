@@ -11,23 +11,43 @@ public class BossTests
 
 	static int Prosby(Gra g) { return Regex.Matches(g.Log.ToString(), "LoadLevelAdditiveAsync").Count; }
 
-	// Flies on, `klatki` frames a step, placing the terrain the game asks for, until the condition
-	// holds or the time runs out.
-	void Lec(Gra g, Func<bool> az, float sekundy = 300, int klatki = 30)
+	// frames of the run flown so far, and whether the player dives: a third of a second's touch in
+	// every 115 frames, so that the dragon dives under what lies on the ground and leaps out
+	int klatka;
+	bool nurkuje;
+	const int Cykl = 115, Dotyk = 20;
+
+	// Flies on, `klatki` frames a step, placing the terrain the game asks for and taking the revive
+	// the game offers, until the condition holds or the time runs out.
+	void Lec(Gra g, Func<bool> az, float sekundy = 300, int klatki = 5)
 	{
-		for (float t = 0; t < sekundy && Master.instance.GameOn && !az(); t += klatki / 60f)
+		for (float t = 0; t < sekundy && Master.instance.GameOn && !az(); )
 		{
 			for (int n = Prosby(g); polozone < n; polozone++) g.Run("spawn Teren 0 0");
-			g.Run("frames " + klatki);
+			if (GameObject.Find("ReviveBtn(Clone)") != null) g.Run("click ReviveBtn(Clone)");
+			int f = klatka % Cykl, ile = klatki;
+			if (nurkuje)
+			{
+				if (f == Cykl - Dotyk) g.Run("touch");
+				if (f == 0 && klatka > 0) g.Run("release");
+				ile = Math.Min(klatki, f < Cykl - Dotyk ? Cykl - Dotyk - f : Cykl - f);
+			}
+			g.Run("frames " + ile);
+			klatka += ile;
+			t += ile / 60f;
 		}
 	}
 
-	// A player who has reached the level and bought the best armour and sword starts a run.
+	// A player who has reached the level and bought everything in the shop (the best armour and
+	// sword, every power-up at its best, the revive item) and kept the coins of one more revive
+	// starts a run.
 	void Graj(Gra g, int poziom)
 	{
 		g.Run("wait 1");
 		DataCR.instance.LevelExp = poziom;
-		DataCR.instance.UgradeItems[0] = DataCR.instance.UgradeItems[1] = 5;
+		for (int i = 0; i < 10; i++) DataCR.instance.UgradeItems[i] = 5;
+		DataCR.instance.SingleUseItems[0] = true;
+		DataCR.instance.TotalCoin = 500;
 		DataCR.instance.SaveZmienne();
 		g.Again();
 		g.Run("wait 3");
@@ -40,19 +60,22 @@ public class BossTests
 		return Array.Find(UnityEngine.Object.FindObjectsOfType<Boss>(), b => b.transform.parent.name == nazwa + "(Clone)");
 	}
 
-	// At the level's base the boss roars, then its attack comes; it falls and the next level begins.
-	void Walka(int poziom, string nazwa, Func<bool> atak, bool pada = true)
+	// At the level's base the boss roars, then its attack comes, while the dragon flies alive above
+	// the ground, the boss ahead of it; the boss falls and the next level begins.
+	void Walka(int poziom, string nazwa, Func<bool> atak)
 	{
 		using (Gra g = new Gra())
 		{
 			Graj(g, poziom);
+			nurkuje = true;
 			Lec(g, () => Potwor(nazwa) != null);
 			AudioSource glos = Potwor(nazwa).GetComponent<AudioSource>();
 			Lec(g, () => glos.clip != null && glos.clip.name.StartsWith("Ryk"), 30, 1);
 			Assert.Equal("Atak", Potwor(nazwa).BossAnim.state);
-			Lec(g, atak, 3, 1);
-			Assert.True(atak());
-			if (!pada) return;
+			Lec(g, () => atak() && Master.instance.Player.position.y > 0, 5, 1);
+			Assert.True(atak() && PlayerManager.instance.Life > 0);
+			Assert.True(Master.instance.Player.position.y > 0);
+			Assert.InRange(Potwor(nazwa).transform.position.x - Master.instance.Player.position.x, 0, 2000);
 			Lec(g, () => g.Screen().Contains("Napis1: LEVEL " + (poziom + 1)));
 			Assert.Equal(poziom + 1, Master.instance.TempLewelExp);
 		}
@@ -66,18 +89,16 @@ public class BossTests
 		Walka(3, "WozBoss3", () => Array.Exists(Aktywne<StonePocisk>(), s => s.PierwszaKol));
 	}
 
-	// (a dragon its attack knocks back sinks through the ground there: not yet known why, so its
-	// fall is not awaited)
 	[Fact]
 	public void AtLevel6TheLavaBossPoursLavaOnTheGround()
 	{
-		Walka(6, "WozBoss2", () => Array.Exists(Aktywne<Killer>(), k => k.MalaLawa), false);
+		Walka(6, "WozBoss2", () => Array.Exists(Aktywne<Killer>(), k => k.MalaLawa));
 	}
 
 	[Fact]
 	public void AtLevel8TheFireBossShootsAShotThatHomesOnTheDragon()
 	{
-		Walka(8, "WozBoss", () => Array.Exists(Aktywne<Scigacz>(), s => s.target == Master.instance.Player), false);
+		Walka(8, "WozBoss", () => Array.Exists(Aktywne<Scigacz>(), s => s.target == Master.instance.Player));
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -51,6 +52,42 @@ public class FlightTests
 			// a metre for every 50 units forward
 			Assert.InRange(M.Dystans - d, (M.Player.position.x - x) / 50 - 1, (M.Player.position.x - x) / 50 + 1);
 			Assert.Contains("LabelDistance: " + M.Dystans, g.Screen());
+		}
+	}
+
+	// Three stones at once throw back a dragon in the best armour, past the castle: under the ground
+	// its lift then comes slowly, and it sinks far, but within the ground, where its air runs out
+	// and the run ends on the results page.
+	[Fact]
+	public void ADragonKnockedBackSinksUnderTheGroundUntilItsAirEndsTheRun()
+	{
+		using (Gra g = new Gra())
+		{
+			g.Run("wait 1");
+			DataCR.instance.UgradeItems[0] = 5;
+			DataCR.instance.SaveZmienne();
+			g.Again();
+			g.Run("wait 3");
+			int polozone = Regex.Matches(g.Log.ToString(), "LoadLevelAdditiveAsync").Count;
+			g.DoGry();
+			while (M.Player.position.x < 6000)
+			{
+				for (int n = Regex.Matches(g.Log.ToString(), "LoadLevelAdditiveAsync").Count; polozone < n; polozone++) g.Run("spawn Teren 0 0");
+				g.Run("wait 0.5");
+			}
+			g.Run("spawn Glaz 0 0", "spawn Glaz 0 0", "spawn Glaz 0 0", "frames 2");
+			Assert.True(M.Player.rigidbody2D.velocity.x < -200);
+			float y = 0;
+			for (int i = 0; i < 60 && M.GameOn; i++)
+			{
+				g.Run("wait 0.5");
+				y = System.Math.Min(y, M.Player.position.y);
+			}
+			Assert.False(M.GameOn);
+			Assert.True(y < -20000 && M.PlayerSkr.underGround);
+			g.Run("wait 10");
+			Assert.Equal(2, M.intManagerSkr.Podstrona);
+			Assert.Contains("LabelEndDistance: ", g.Screen());
 		}
 	}
 
