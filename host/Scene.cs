@@ -159,7 +159,7 @@ public static partial class Scene
 	// ground the dragon digs in: layer 8, top at local y 0, a little longer than the piece, deep
 	// enough that a long dive stays in it (the oxygen runs out first), and that a dragon a mine or
 	// lava knocks back, whose lift underground then comes slowly, stays in it: thrown back at 300 it
-	// sinks some 40000 before its air runs out, and faster still some 120000
+	// sinks some 40000 before its air runs out, thrown back at 1000 some 120000
 	static void Ziemia(Transform parent)
 	{
 		GameObject g = Obj("Ziemia", parent, Length / 2, -100000);
