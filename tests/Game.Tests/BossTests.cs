@@ -1,7 +1,6 @@
 // The bosses at the base of the level that brings each (a level saved as reached) and the horse
 // knight: their attacks come from their clips' events; each boss falls and the next level comes.
 using System;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -9,7 +8,6 @@ public class BossTests
 {
 	int polozone;
 
-	static int Prosby(Gra g) { return Regex.Matches(g.Log.ToString(), "LoadLevelAdditiveAsync").Count; }
 
 	// frames of the run flown so far, and whether the player dives: a third of a second's touch in
 	// every 115 frames, so that the dragon dives under what lies on the ground and leaps out
@@ -23,7 +21,7 @@ public class BossTests
 	{
 		for (float t = 0; t < sekundy && Master.instance.GameOn && !az(); )
 		{
-			for (int n = Prosby(g); polozone < n; polozone++) g.Run("spawn Teren 0 0");
+			for (int n = g.Prosby(); polozone < n; polozone++) g.Run("spawn Teren 0 0");
 			if (GameObject.Find("ReviveBtn(Clone)") != null) g.Run("click ReviveBtn(Clone)");
 			int f = klatka % Cykl, ile = klatki;
 			if (nurkuje)
@@ -51,7 +49,7 @@ public class BossTests
 		DataCR.instance.SaveZmienne();
 		g.Again();
 		g.Run("wait 3");
-		polozone = Prosby(g);
+		polozone = g.Prosby();
 		g.DoGry();
 	}
 

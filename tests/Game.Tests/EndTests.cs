@@ -11,14 +11,13 @@ public class EndTests
 	// terrain the game asked for that the player has placed (spawn Teren, what a terrain scene adds)
 	int polozone;
 
-	static int Prosby(Gra g) { return Regex.Matches(g.Log.ToString(), "LoadLevelAdditiveAsync").Count; }
 
 	static int Ile(Gra g, string tekst) { return Regex.Matches(g.Log.ToString(), Regex.Escape(tekst)).Count; }
 
 	// Into a run from the main page; the terrain asked for before it is not placed.
 	void Graj(Gra g)
 	{
-		polozone = Prosby(g);
+		polozone = g.Prosby();
 		g.DoGry();
 	}
 
@@ -28,7 +27,7 @@ public class EndTests
 	{
 		for (float t = 0; t < sekundy && Master.instance.GameOn && !az(); t += 0.5f)
 		{
-			for (int n = Prosby(g); polozone < n; polozone++) g.Run("spawn Teren 0 0");
+			for (int n = g.Prosby(); polozone < n; polozone++) g.Run("spawn Teren 0 0");
 			g.Run("wait 0.5");
 		}
 	}
@@ -205,9 +204,9 @@ public class EndTests
 			GameObject zamek = Master.instance.Tereny[0];
 			for (int i = 0; i < 4; i++)
 			{
-				Lec(g, () => Prosby(g) > polozone);
+				Lec(g, () => g.Prosby() > polozone);
 				Vector3 koniec = Master.instance.PozKoniec;
-				Lec(g, () => Prosby(g) == polozone);
+				Lec(g, () => g.Prosby() == polozone);
 				Assert.Equal(koniec, Master.instance.Tereny[Master.instance.Tereny.Count - 1].transform.position);
 				Assert.Equal(koniec.x + 2000, Master.instance.PozKoniec.x);
 			}

@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -68,11 +67,11 @@ public class FlightTests
 			DataCR.instance.SaveZmienne();
 			g.Again();
 			g.Run("wait 3");
-			int polozone = Regex.Matches(g.Log.ToString(), "LoadLevelAdditiveAsync").Count;
+			int polozone = g.Prosby();
 			g.DoGry();
 			while (M.Player.position.x < 6000)
 			{
-				for (int n = Regex.Matches(g.Log.ToString(), "LoadLevelAdditiveAsync").Count; polozone < n; polozone++) g.Run("spawn Teren 0 0");
+				for (int n = g.Prosby(); polozone < n; polozone++) g.Run("spawn Teren 0 0");
 				g.Run("wait 0.5");
 			}
 			g.Run("spawn Glaz 0 0", "spawn Glaz 0 0", "spawn Glaz 0 0", "frames 2");

@@ -4,6 +4,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -42,6 +43,9 @@ public sealed class Gra : IDisposable
 	}
 
 	public string Screen() { return Host.Screen(); }
+
+	// How many terrain scenes the run has asked for ("LoadLevelAdditiveAsync ...: nothing loaded").
+	public int Prosby() { return Regex.Matches(Log.ToString(), "LoadLevelAdditiveAsync").Count; }
 
 	public void Dispose()
 	{

@@ -1,5 +1,4 @@
 using System;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -153,7 +152,7 @@ public class TrescTests
 			int polozone = 1;
 			for (float t = 0; t < 120 && !g.Log.ToString().Contains("WIEZA Widzi"); t += 0.5f)
 			{
-				for (int n = Regex.Matches(g.Log.ToString(), "LoadLevelAdditiveAsync").Count; polozone < n; polozone++) g.Run("spawn Teren 0 0");
+				for (int n = g.Prosby(); polozone < n; polozone++) g.Run("spawn Teren 0 0");
 				g.Run("wait 0.5");
 			}
 			Assert.Equal("GdyWieza", Camera_T.instance.target.name);
