@@ -65,9 +65,8 @@ public class DataCR : MonoBehaviour
 			System.IO.FileStream plik=System.IO.File.Open(Application.persistentDataPath + "/D_Game.XML",System.IO.FileMode.Open);
 			
 			PlayerData dane=new PlayerData();
-			dane=fromatter.Deserialize(plik) as PlayerData;
-			
-			plik.Close();
+			try { dane=fromatter.Deserialize(plik) as PlayerData; }
+			finally { plik.Close(); }
 			
 			
 			LevelExp=dane.LevelExp;

@@ -77,7 +77,7 @@ public static class Ferr_JSON {
 			// as 16777216.
 			if (lval is float || lval is int || lval is double || lval is long) { // make all numerics float
 				result[fields[i].Name] = System.Convert.ToSingle(lval);
-			}else if (lval is string) { // strings just strings
+			}else if (lval is string || lval == null) { // strings just strings, null as null
 				result[fields[i].Name] = (string)lval;
 			}else if (lval is bool) {
 				result[fields[i].Name] = (bool)lval;
@@ -92,10 +92,11 @@ public static class Ferr_JSON {
 	public static string[] _Split(string aText, char aDelimeter, bool aOuterOnly = false) {
 		List<string> result = new List<string>();
 		string curr = string.Empty;
-		bool sulp = false;
+		bool sulp = false, esc = false;
 		int level = 0;
 		for (int i = 0; i < aText.Length; i++) {
-			if (aText[i] == '"') sulp = !sulp;
+			if (aText[i] == '"' && !esc) sulp = !sulp;
+			esc = sulp && !esc && aText[i] == '\\';
 
 			if (aText[i] == '{' || aText[i] == '[') level++;
 			if (aText[i] == '}' || aText[i] == ']') level--;

@@ -128,6 +128,7 @@ public class GradientBackground : MonoBehaviour
 		set
 		{
 			ColoTlaKamT3 = value;
+			mesh.colors = new Color[]{ColoTlaKamT, ColoTlaKam1, ColoTlaKam2, ColoTlaKam3};
 			
 		}
 	}

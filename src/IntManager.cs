@@ -55,7 +55,7 @@ public class IntManager : MonoBehaviour
                 if (this.PodstronT == -2) base.StartCoroutine(this.IntroStart());
 
                 if (this.PodstronT == -1) base.StartCoroutine(this.More__minus1());
-                if (this.PodstronT == 0)  base.StartCoroutine(this.StronaGlowna_0());
+                if (this.PodstronT == 0)  { StopCoroutine("StronaGlowna_0"); base.StartCoroutine("StronaGlowna_0"); }
                 if (this.PodstronT == 1)  base.StartCoroutine(this.Sklep_1());
                 if (this.PodstronT == 2)  base.StartCoroutine(this.End_2());
                 if (this.PodstronT == 3)  base.StartCoroutine(this.SklepZZewnatrz_3());

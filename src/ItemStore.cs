@@ -64,8 +64,8 @@ public class ItemStore : MonoBehaviour
 	
 	public bool DoKupieniaT;
 	/// <summary>
-	/// The setter shows DostepneBuyBtn whenever CenaDoWyswietlenia &lt;= TotalCoin, whatever value
-	/// is assigned, so set the price first; with price 50 and 40 coins the button is hidden.
+	/// The setter shows DostepneBuyBtn when set true and CenaDoWyswietlenia &lt;= TotalCoin, so set
+	/// the price first; with price 50 and 40 coins the button is hidden.
 	/// </summary>
 	public bool DoKupienia
 	{
@@ -74,7 +74,7 @@ public class ItemStore : MonoBehaviour
 		}
 		set{
 			DoKupieniaT = value;
-			if(CenaDoWyswietlenia <= DataCR.instance.TotalCoin){
+			if(value && CenaDoWyswietlenia <= DataCR.instance.TotalCoin){
 				Store.instance.DostepneBuyBtn.gameObject.SetActive(true);
 			}else{
 				Store.instance.DostepneBuyBtn.gameObject.SetActive(false);

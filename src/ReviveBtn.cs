@@ -7,7 +7,7 @@ public class ReviveBtn : MonoBehaviour {
 	public UISprite prel;
 	GoTween Twen;
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
 		StartCoroutine(Anim());
 	}
 

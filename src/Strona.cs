@@ -29,13 +29,14 @@ public class Strona : MonoBehaviour {
 		EasyTouch.On_Swipe += new EasyTouch.SwipeHandler(On_Swipe);
 		EasyTouch.On_TouchUp += new EasyTouch.TouchUpHandler(On_TouchUp);
 
-		// On a Bank page when Master.instance.Android is false, the first card is destroyed and
+		// On a Bank page when Master.instance.Android is false, the first card is destroyed once and
 		// the next card is moved to x 0 and shown. The Count > 1 check keeps at least one card.
 		if(Bank && !Master.instance.Android && ItemsSkr.Count > 1){
 						Destroy (ItemsSkr [0].gameObject);
 						ItemsSkr.RemoveAt (0);
 			ItemsSkr [0].transform.localPosition  = new Vector3 (0, ItemsSkr [0].transform.localPosition.y, ItemsSkr [0].transform.localPosition.z);
 			ItemsSkr [0].gameObject.SetActive (true);
+			Bank = false;
 					}
 
 		PlayerManager.instance.OdswiezDostepneProdukty ();

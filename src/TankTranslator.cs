@@ -22,7 +22,7 @@ public class TankTranslator : MonoBehaviour {
 		// A zero vector means neither key went down this frame, so nothing is moved.
 		if (translation != Vector3.zero)
 		{
-			transform.Translate(translation);
+			transform.Translate(translation, Space.World);
 			if (TrailTranslationEnabled)
 			{
 				foreach (var trail in GetComponentsInChildren<TrailRenderer_Base>())

@@ -126,6 +126,10 @@ public class VendorTests
 			Assert.Equal(czolg.transform.position.z / 2, taf.TrailMaterial.mainTextureOffset.x, 1);
 			g.Run("key a");
 			Assert.Equal(10, czolg.transform.position.x, 3);
+			// turned about, A moves it along its right, which now points the other way
+			czolg.transform.rotation = Quaternion.Euler(0, 180, 0);
+			g.Run("key a");
+			Assert.Equal(0, czolg.transform.position.x, 3);
 		}
 	}
 
@@ -165,7 +169,7 @@ public class VendorTests
 	}
 
 	// The game never calls these helpers: their public contract.
-	public class Probka { public int n = 3; public string s = "x"; public bool b = true; }
+	public class Probka { public int n = 3; public string s = "x"; public bool b = true; public string brak; }
 
 	[Fact]
 	public void HelpersKeepTheirContracts()
@@ -174,10 +178,12 @@ public class VendorTests
 		Assert.False(Ferr_JSON.failed);
 		Ferr_JSON.Parse("{\"a\":");
 		Assert.True(Ferr_JSON.failed && Ferr_JSON.error != null);
-		Assert.Equal("{\"n\":3,\"s\":\"x\",\"b\":true}", Ferr_JSON.MakeShallow(new Probka()).ToString());
+		Assert.Equal("{\"n\":3,\"s\":\"x\",\"b\":true,\"brak\":null}", Ferr_JSON.MakeShallow(new Probka()).ToString());
 		Ferr_JSONObject para = new Ferr_JSONObject("\"a\" : {\"b\":\"1:2\"}");
 		Assert.Equal("a", para.name);
 		Assert.Equal("{\"b\":\"1:2\"}", para.val.ToString());
+		// an escaped quote stays inside its string, with the colon after it
+		Assert.Equal("a", new Ferr_JSONObject("\"a\":\"b\\\":c\"").name);
 
 		Assert.Equal(new Color(1, 0, 128 / 255f, 128 / 255f), Ferr_Color.FromHex("FF008080"));
 		Assert.Equal(Color.red, Ferr_Color.FromHex("00FF00"));

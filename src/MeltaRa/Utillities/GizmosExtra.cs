@@ -12,7 +12,7 @@ namespace MeltaRa.Utillities
     {
         public static void GizmosDrawCircle(Vector3 position, Vector3 up, float size, int divisions)
         {
-            var Direction = Quaternion.Euler(90, 0, 0) * (up * size);
+            var Direction = Vector3.Cross(up, Mathf.Abs(up.normalized.y) < 0.9f ? Vector3.up : Vector3.right).normalized * (up.magnitude * size);
             for (int i = 0; i < divisions; i++)
             {
                 // Each pass turns the spoke by 360 / divisions degrees around up. With 4 divisions
