@@ -225,6 +225,8 @@ public class Car : MonoBehaviour
     {
         if (gameObject.activeSelf)
         {
+            if (Boss && --Master.instance.IloscBosowNaScenie <= 0)
+                Master.instance.EndBossFight(trans.position);
             PathologicalGames.PoolManager.Pools["P"].Despawn(trans);
         }
     }
@@ -256,7 +258,7 @@ public class Car : MonoBehaviour
             Vector3 Kier = (Vector3)hit2.point - hit.point;
             Angle1 = Mathf.Atan2(Kier.y, Kier.x) * Mathf.Rad2Deg;
 
-            if (400 - hit.distance < 20)
+            if (hit.distance < 20)
             {
                 if (!KonGround)
                 {

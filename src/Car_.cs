@@ -59,6 +59,7 @@ public class Car_ : MonoBehaviour {
         zabity = false;
         KonSkr.Speed = 0;
         FrozenBool = false;
+        LiczbaDoWylPrel = 0;
 	}
 
     /// <summary>

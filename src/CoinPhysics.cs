@@ -15,6 +15,7 @@ public class CoinPhysics : MonoBehaviour {
 		Przyciagaj = false;
 		rigidbody2D.velocity = Vector2.zero;
 		rigidbody2D.angularVelocity = 0;
+		collider2D.isTrigger = false;
 
 		Target = Master.instance.Player;
 

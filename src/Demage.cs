@@ -25,7 +25,7 @@ public class Demage : MonoBehaviour {
 
     public void Uszkodzony(float value)
     {
-        if(value < 0.75f && value >0.5f) 
+        if(value < 0.75f && value >=0.5f) 
         {
 
             for ( int i=0; i<1; i++)            
@@ -33,7 +33,7 @@ public class Demage : MonoBehaviour {
 
 
         }
-         else if ( value <0.5f && value >0.25f) 
+         else if ( value <0.5f && value >=0.25f) 
          {             
              for ( int i=0; i<2; i++)             
              Czesci[Kolejnosc[i]].gameObject.SetActive(false); 

@@ -59,7 +59,7 @@ public class EnemyDeth : MonoBehaviour {
 		int los ; 
 		do {
 			los =UnityEngine.Random.Range(0,(Krzyk.Length));
-		}while(los== Master.instance.KrzykId) ;
+		}while(los== Master.instance.KrzykId && Krzyk.Length > 1) ;
 		Master.instance.KrzykId = los; 
 		AudioManager.instance.Audio2S(Krzyk[los],UnityEngine.Random.Range(0.88f,1.22f),1f);
 	}

@@ -12,11 +12,13 @@ public class Killer : MonoBehaviour {
 
 	private bool CzyPierwszyRaz;
 	private  Color[] Kolory;
+	private int Warstwa;
 
 	void OnSpawned() {
 		if(!CzyPierwszyRaz)
-		if(MalaLawa) {
+		if(lawa) {
 			collider2D.isTrigger = true;
+			Warstwa = gameObject.layer;
 
 			Kolory = new Color[SprajtyLaw.Length];
 
@@ -24,7 +26,9 @@ public class Killer : MonoBehaviour {
 			Kolory[i] = SprajtyLaw[i].color;
 		}
 		if(CzyPierwszyRaz)
-		if(MalaLawa) {
+		if(lawa) {
+			collider2D.isTrigger = true;
+			gameObject.layer = Warstwa;
 			for(int k = 0;k<Kolory.Length;k++)
 				SprajtyLaw[k].color = Kolory[k];
 		}
@@ -96,6 +100,7 @@ public class Killer : MonoBehaviour {
 
 				if(!Kulka.instance.Rozwalacz) {
 				AudioManager.instance.Audio1FromString(AudioKontener.instance.RykSmoka[0],1,1);
+				if(!MalaLawa)
 				PlayerManager.instance.Life -= Moc;
 				Camera_T.instance.Shake(0.8f,7.5f);
 

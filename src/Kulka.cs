@@ -872,6 +872,7 @@ public	TrigerDragon TrigerDragonSkr;
 			if (!Anim.GetBool("Nurkuj"))
 			{
 				Anim.SetBool("Nurkuj", true);
+				if (AnimWings != null)
 				AnimWings.SetBool("Nurkuj", true);
 				
 			}

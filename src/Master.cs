@@ -1451,6 +1451,7 @@ public class Master : MonoBehaviour
         ileKombo = 0;
         ileKomboD = 0;
         IleMamDoOgnia = 0;
+        IleDoOgnia = 100;
 
         TimeinGame = 0;
 
@@ -1687,7 +1688,7 @@ public class Master : MonoBehaviour
                       }
 
                       Tutor_L_id++;
-                      if (Tutor_L_id >= TutorialLewel.Length - 1)
+                      if (Tutor_L_id >= TutorialLewel.Length)
                       {
                           BylLewelTutorial = true;
                       }
@@ -1720,7 +1721,7 @@ public class Master : MonoBehaviour
               }
               else
               {
-                  int KtorySwiatTemp = KtorySwiat(TempLewelExp);
+                  int KtorySwiatTemp = KtorySwiat(TempLewelExp + 1);
                   if (IdBazaLoop > World_BazaLoopLista[KtorySwiatTemp].Length - 2)
                   {
                       IdBazaLoop = 0;
@@ -1922,6 +1923,7 @@ public class Master : MonoBehaviour
         AudioManager.instance.MusicSource.Play();
 
 
+        NaliczanieTerenow = 0;
         NaliczanieTerenowTrud = 0;
         if (NaliczanieTerenowTrud == 0)
         {

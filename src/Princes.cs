@@ -211,11 +211,11 @@ public class Princes : MonoBehaviour {
 		
 		Master.instance.intManagerSkr.NapisPrincess.gameObject.SetActive(true);
 		
-		// WylNapis hides the caption after 2 s. An earlier pending WylNapis can hide a caption
-		// shown by a later call sooner than that.
+		// WylNapis hides the caption after 2 s; a new call restarts the count.
 		Master.instance.intManagerSkr.NapisPrincess.TargetVector = new Vector3(transform.position.x,transform.position.y,transform.position.z);
 		
-		StartCoroutine (WylNapis());
+		StopCoroutine ("WylNapis");
+		StartCoroutine ("WylNapis");
 		
 	}
 	

@@ -193,7 +193,7 @@ public class RunKonThief : MonoBehaviour {
 		int Losuj = 0;
 		do{
 			Losuj = Random.Range(0, Smiechy.Length);
-		}while(Losuj == Master.instance.KrzykId);
+		}while(Losuj == Master.instance.KrzykId && Smiechy.Length > 1);
 		AudioManager.instance.Audio2S(Smiechy[Losuj], Random.Range(0.88f, 1.22f), 1);
 		WroSkr.Anim.Play("Smiech");
 		yield return new WaitForSeconds(1f);

@@ -16,6 +16,7 @@ public Kulka KulkaSkr;
 	}
 
 	void OnDisable(){
+		if (KulkaSkr != null)
 		KulkaSkr.JestDotyk -= new Kulka._jestDotyk(Dotkniety); 
 	}
 

@@ -23,7 +23,7 @@ public class Strzala : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (trans.position.y + 10 > StartY + 200) {
+		if (StartY < StartY_ || trans.position.y + 10 > StartY + 200) {
 						StartY = StartY_ - 800;
 						print ("Tim" + Time.time);
 					SmothDampp = Mathf.SmoothDamp (SmothDampp, StartY, ref Vel, 2);

@@ -290,7 +290,7 @@ IEnumerator Spamowanie()
 	float JakDalekoTemp = 0f;
 	if(!Pierwszy) 
 	{
-		JakDalekoTemp = JakDaleko;
+		JakDalekoTemp = JakDalekoT;
 	}
 	else 
 	{

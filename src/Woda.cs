@@ -100,7 +100,7 @@ public class Woda : MonoBehaviour
             yield return new WaitForFixedUpdate();
             if (Widziana)
             {
-                for (int s = 0; s < ListaRig.Count; s++)
+                for (int s = ListaRig.Count - 1; s >= 0; s--)
                 {
                     if (ListaRig[s] != null && ListaRig[s].gameObject != null)
                     {
@@ -127,7 +127,7 @@ public class Woda : MonoBehaviour
                         {
                             ListaRig.Remove(ListaRig[s]);
                         }
-                        if (odl < -20 && s < ListaRig.Count)
+                        else if (odl < -20 && s < ListaRig.Count)
                         {
                             ListaRig.Remove(ListaRig[s]);
                             Camera_T.instance.wycentruj = false;

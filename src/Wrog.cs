@@ -94,6 +94,8 @@ public class Wrog : MonoBehaviour
                     Lud.SetActive(false);
                     Anim.enabled = true;
                 }
+                if (Zabijak != null)
+                { Zabijak.gameObject.SetActive(true); }
             }
             else
             {
@@ -229,7 +231,7 @@ public class Wrog : MonoBehaviour
             yield return new WaitForSeconds(0.7f);
             State(4);
         }
-        if (StateId == 4)
+        if (id == 4)
         {
             Speed = Random.Range(120, 250);
             while (StateId == 4)
@@ -240,7 +242,7 @@ public class Wrog : MonoBehaviour
             
         }
         //Tarczownik
-        if (StateId == 5)
+        if (id == 5)
         {
             yield return new WaitForSeconds(Random.Range(0f, 0.9f));
             if (Master.instance.OldVel < MaxSpeed)
@@ -290,7 +292,7 @@ public class Wrog : MonoBehaviour
             }
         }
         // Lukcznik
-        if (StateId == 6)
+        if (id == 6)
         {
             Anim.Play("Atack_GdyStoi", 0);
             float Volumeee = 100 / ObiektyManager.instance.OdlegloscOdP(trans.position);
@@ -436,7 +438,7 @@ public class Wrog : MonoBehaviour
         if (other.gameObject.layer == 24)
         {if (other.gameObject.tag == "F")
         {
-            Zamrozony = true;
+            if (!Zamrozony) Zamrozony = true;
         }
         else
         { 

@@ -60,9 +60,9 @@ public class BossTests
 
 	// At the level's base the boss roars, then its attack comes, while the dragon flies alive above
 	// the ground, the boss ahead of it; the boss falls and the next level begins.
-	void Walka(int poziom, string nazwa, Func<bool> atak)
+	void Walka(int poziom, string nazwa, Func<bool> atak, int los = 7)
 	{
-		using (Gra g = new Gra())
+		using (Gra g = new Gra(los: los))
 		{
 			Graj(g, poziom);
 			nurkuje = true;
@@ -96,7 +96,7 @@ public class BossTests
 	[Fact]
 	public void AtLevel8TheFireBossShootsAShotThatHomesOnTheDragon()
 	{
-		Walka(8, "WozBoss", () => Array.Exists(Aktywne<Scigacz>(), s => s.target == Master.instance.Player));
+		Walka(8, "WozBoss", () => Array.Exists(Aktywne<Scigacz>(), s => s.target == Master.instance.Player), 1);
 	}
 
 	[Fact]

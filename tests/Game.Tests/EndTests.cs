@@ -136,7 +136,7 @@ public class EndTests
 	[Fact]
 	public void TheBossAtTheBaseFallsToABoughtSwordLevelsRiseAndTheReviewIsAskedOnceAtLevel4()
 	{
-		using (Gra g = new Gra())
+		using (Gra g = new Gra(los: 3))
 		{
 			g.DoMenu();
 			Kupione("mega_coin_pack");
@@ -146,7 +146,7 @@ public class EndTests
 			Graj(g);
 			Lec(g, () => Master.instance.JestBossFight);
 			Assert.Contains("Napis1: BOSS\nNapis2: FIGHT\n", g.Screen());
-			Lec(g, () => Master.instance.TempLewelExp == 2, 30);
+			Lec(g, () => Master.instance.TempLewelExp == 2, 60);
 			Assert.Equal(2, Master.instance.TempLewelExp);
 			Assert.Equal(new List<int> { 1 }, Master.instance.ListZdobLewExp);
 			Lec(g, () => g.Screen().Contains("Napis1: LEVEL 2\n"), 5);

@@ -16,13 +16,14 @@ public sealed class Gra : IDisposable
 	public readonly StringBuilder Log = new StringBuilder();
 	public readonly string Folder;
 
-	// A first start on a phone set to the given language, with a save folder of its own.
-	public Gra(string culture = "en-US")
+	// A first start on a phone set to the given language, with a save folder of its own; the game's
+	// chance (Random) starts from the given seed.
+	public Gra(string culture = "en-US", int los = 7)
 	{
 		Folder = Path.Combine(Path.GetTempPath(), "program-test-" + Guid.NewGuid().ToString("N"));
 		Environment.SetEnvironmentVariable("PROGRAM_DATA", Folder);
 		CultureInfo.CurrentUICulture = new CultureInfo(culture);
-		UnityEngine.Random.InitState(7);
+		UnityEngine.Random.InitState(los);
 		Debug.Output = s => Log.AppendLine(s);
 		Host.Start();
 	}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
@@ -134,6 +135,18 @@ public class RunTests
 			g.Run("spawn Lawa 40 0", "wait 1");
 			Assert.Equal(1, Pm.Life);
 			Assert.True(M.GameOn);
+			// a patch the lava boss pours (from pool P, as BossLawa does) freezes too, and burns
+			// again, once, when the pool hands it out after the fire is out
+			Transform plama = ((GameObject)Resources.Load("Prefab/WozBoss2")).GetComponentInChildren<BossLawa>().LawaZiemia;
+			Transform p = PoolManager.Pools["P"].Spawn(plama, M.Player.position + new Vector3(40, 0, 0), Quaternion.identity);
+			g.Run("wait 1");
+			Assert.Equal(8, p.gameObject.layer);
+			PoolManager.Pools["P"].Despawn(p);
+			Lec(g, 15, () => !Kulka.instance.BoostOn);
+			float zycie = Pm.Life;
+			Assert.Same(p, PoolManager.Pools["P"].Spawn(plama, M.Player.position + new Vector3(40, 0, 0), Quaternion.identity));
+			g.Run("wait 1");
+			Assert.Equal(zycie - 0.5f, Pm.Life);
 		}
 	}
 

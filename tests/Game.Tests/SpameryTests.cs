@@ -10,10 +10,10 @@ public class SpameryTests
 	static Master M { get { return Master.instance; } }
 
 	// A run at a level reached before (the saved level), with the armour's lives, the best sword
-	// (a cart takes three blows) and, if asked, the revive item bought.
-	static Gra Bieg(int poziom, bool odrodzenie = false)
+	// (a cart takes three blows) and, if asked, the revive item bought; `los` seeds the game's chance.
+	static Gra Bieg(int poziom, bool odrodzenie = false, int los = 7)
 	{
-		Gra g = new Gra();
+		Gra g = new Gra(los: los);
 		g.DoMenu();
 		DataCR.instance.LevelExp = poziom;
 		DataCR.instance.UgradeItems[0] = 5;
@@ -113,7 +113,7 @@ public class SpameryTests
 	[Fact]
 	public void FromLevelSixArcherCartsComeTheirArchersShootFromTheSeatsAndTheCartFallsWithThem()
 	{
-		using (Gra g = Bieg(6))
+		using (Gra g = Bieg(6, los: 1))
 		{
 			Func<Armia> strzela = () => Array.Find(UnityEngine.Object.FindObjectsOfType<Armia>(),
 				a => Array.Exists(a.WrogSkr, w => w != null && w.Anim.state == "Atack_GdyStoi"));
