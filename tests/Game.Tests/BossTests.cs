@@ -8,7 +8,6 @@ public class BossTests
 {
 	int polozone;
 
-
 	// frames of the run flown so far, and whether the player dives: a third of a second's touch in
 	// every 115 frames, so that the dragon dives under what lies on the ground and leaps out
 	int klatka;

@@ -11,7 +11,6 @@ public class EndTests
 	// terrain the game asked for that the player has placed (spawn Teren, what a terrain scene adds)
 	int polozone;
 
-
 	static int Ile(Gra g, string tekst) { return Regex.Matches(g.Log.ToString(), Regex.Escape(tekst)).Count; }
 
 	// Into a run from the main page; the terrain asked for before it is not placed.
