@@ -1,5 +1,5 @@
-// The game's parts that sit on prefabs and scene objects the host already builds (issue 10, part
-// A): the enemies' death body, the dragon's bones, house debris, the thrown rock and tree trunk with
+// The game's parts that sit on prefabs and scene objects the host already builds: the
+// enemies' death body, the dragon's bones, house debris, the thrown rock and tree trunk with
 // their impact sounds, the scorch mark's size, the blast's shove, the carts' cargo and the nuke cart,
 // the foot soldiers' throws, the captions that follow the action, the princess's call for help, the
 // castle's Chinese logo and the terrain's static power-up. Names and times are guesses, as in Scene.

@@ -1,4 +1,4 @@
-// What the terrain scenes hold and no script spawns (issue 12, parts C and D): water with its
+// What the terrain scenes hold and no script spawns: water with its
 // boats and their wrecks, the cannon, the ice structure, the snow prop, the small monster, the
 // castle tower's trigger, the lava ball, the revive's lightning, the warning markers and the
 // swinging decorations, with the small helpers that sit on them. Sizes, times and names are

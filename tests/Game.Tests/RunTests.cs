@@ -140,7 +140,7 @@ public class RunTests
 			Transform plama = ((GameObject)Resources.Load("Prefab/WozBoss2")).GetComponentInChildren<BossLawa>().LawaZiemia;
 			Transform p = PoolManager.Pools["P"].Spawn(plama, M.Player.position + new Vector3(40, 0, 0), Quaternion.identity);
 			g.Run("wait 1");
-			Assert.Equal(8, p.gameObject.layer);
+			Assert.Equal(Scene.Ground, p.gameObject.layer);
 			PoolManager.Pools["P"].Despawn(p);
 			Lec(g, 15, () => !Kulka.instance.BoostOn);
 			float zycie = Pm.Life;

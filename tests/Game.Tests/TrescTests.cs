@@ -23,7 +23,7 @@ public class TrescTests
 	static float Ziemia()
 	{
 		Vector2 p = K.transform.position;
-		return Physics2D.Raycast(p + Vector2.up * 500, -Vector2.up, 1000, 1 << 8).point.y - p.y;
+		return Physics2D.Raycast(p + Vector2.up * 500, -Vector2.up, 1000, 1 << Scene.Ground).point.y - p.y;
 	}
 
 	static void Lec(Gra g, float sekundy, Func<bool> az)
