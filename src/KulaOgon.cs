@@ -68,7 +68,7 @@ public class KulaOgon : MonoBehaviour {
 		} else {
 			TimeDamp = Master.instance.SpeeDPlayer * offest;
 		}
-		rigidbody2D.position = (Vector2)Vector2.SmoothDamp (rigidbody2D.position,new Vector2(target.position.x,target.position.y),ref Vel,TimeDamp);
+		rigidbody2D.position = Vector2.SmoothDamp (rigidbody2D.position,new Vector2(target.position.x,target.position.y),ref Vel,TimeDamp);
 	}
 
 	public void WyalKsiezunia(GameObject Lina) {

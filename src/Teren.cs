@@ -314,7 +314,7 @@ IEnumerator Spamowanie()
 				{
 				Transform RycerzTemp = Resources.Load("Prefab/Rycerz", typeof(Transform)) as Transform;
 				Vector3 StartPoz = SpamerRycerz.position;
-				Transform NewWrog = PoolManager.Pools["P"].Spawn(RycerzTemp, new Vector3(StartPoz.x + Random.Range(-80.34f, 80.45f), StartPoz.y, StartPoz.z), Quaternion.identity)as Transform;
+				Transform NewWrog = PoolManager.Pools["P"].Spawn(RycerzTemp, new Vector3(StartPoz.x + Random.Range(-80.34f, 80.45f), StartPoz.y, StartPoz.z), Quaternion.identity);
 				
 				Master.instance.Wrogowie.Add(NewWrog);
 				Master.instance.VelLabel.text = Master.instance.Wrogowie.Count.ToString();
@@ -329,7 +329,7 @@ IEnumerator Spamowanie()
 					for(int z = 0; z < 3; z++)
 					{
 						yield return new WaitForSeconds(0.1f);
-						Transform NewWrog = PoolManager.Pools["P"].Spawn(RycerzTemp, new Vector3(StartPoz.x + Random.Range(-110.34f, 120.45f), StartPoz.y, StartPoz.z), Quaternion.identity)as Transform;
+						Transform NewWrog = PoolManager.Pools["P"].Spawn(RycerzTemp, new Vector3(StartPoz.x + Random.Range(-110.34f, 120.45f), StartPoz.y, StartPoz.z), Quaternion.identity);
 						Master.instance.Wrogowie.Add(NewWrog);
 						Master.instance.VelLabel.text = Master.instance.Wrogowie.Count.ToString();
 					}
@@ -346,7 +346,7 @@ IEnumerator Spamowanie()
 				Transform LucznikTemp = Resources.Load("Prefab/Lucznik", typeof(Transform)) as Transform;
 			
 				yield return new WaitForSeconds(0.1f);
-			Transform n = PoolManager.Pools["P"].Spawn(LucznikTemp, new Vector3(LucznikSpamer.position.x + Random.Range(-80.34f, 80.45f), LucznikSpamer.position.y, LucznikSpamer.position.z), LucznikSpamer.rotation)as Transform;
+			Transform n = PoolManager.Pools["P"].Spawn(LucznikTemp, new Vector3(LucznikSpamer.position.x + Random.Range(-80.34f, 80.45f), LucznikSpamer.position.y, LucznikSpamer.position.z), LucznikSpamer.rotation);
 			
 			Master.instance.Wrogowie.Add(n);
 			}
@@ -356,7 +356,7 @@ IEnumerator Spamowanie()
 				Transform TarczownikTemp = Resources.Load("Prefab/Tarczownik", typeof(Transform)) as Transform;
 			
 				yield return new WaitForSeconds(0.1f);
-			Transform n = PoolManager.Pools["P"].Spawn(TarczownikTemp, new Vector3(TarczownikSpamer.position.x + Random.Range(-80.34f, 80.45f), TarczownikSpamer.position.y, TarczownikSpamer.position.z), TarczownikSpamer.rotation)as Transform;
+			Transform n = PoolManager.Pools["P"].Spawn(TarczownikTemp, new Vector3(TarczownikSpamer.position.x + Random.Range(-80.34f, 80.45f), TarczownikSpamer.position.y, TarczownikSpamer.position.z), TarczownikSpamer.rotation);
 			
 			Master.instance.Wrogowie.Add(n);
 			}
@@ -368,7 +368,7 @@ IEnumerator Spamowanie()
 			{
 				Transform KonRyc1 = Resources.Load("Prefab/KonRyc1", typeof(Transform)) as Transform;
 			
-			Transform newKonWrog = PoolManager.Pools["P"].Spawn(KonRyc1, new Vector3(KonRyc1Spam.position.x, KonRyc1Spam.position.y, -10), KonRyc1Spam.rotation)as Transform;
+			Transform newKonWrog = PoolManager.Pools["P"].Spawn(KonRyc1, new Vector3(KonRyc1Spam.position.x, KonRyc1Spam.position.y, -10), KonRyc1Spam.rotation);
 			
 			Master.instance.WrogNaKoniu.Add(newKonWrog);
 			}
@@ -385,7 +385,7 @@ IEnumerator Spamowanie()
 				else
 					Woz = Resources.Load("Prefab/Woz", typeof(Transform)) as Transform;
 				
-				Transform newWoz = PoolManager.Pools["P"].Spawn(Woz, new Vector3(WozSpamer.position.x, WozSpamer.position.y, -10), WozSpamer.rotation)as Transform;
+				Transform newWoz = PoolManager.Pools["P"].Spawn(Woz, new Vector3(WozSpamer.position.x, WozSpamer.position.y, -10), WozSpamer.rotation);
 				Master.instance.Wozy.Add(newWoz);
 			}
 			
@@ -397,7 +397,7 @@ IEnumerator Spamowanie()
 			{
 				Transform Woz = Resources.Load("Prefab/WozLucz", typeof(Transform)) as Transform;
 				
-				Transform newWoz = PoolManager.Pools["P"].Spawn(Woz, new Vector3(WozLucz.position.x, WozLucz.position.y, 0), WozLucz.rotation)as Transform;
+				Transform newWoz = PoolManager.Pools["P"].Spawn(Woz, new Vector3(WozLucz.position.x, WozLucz.position.y, 0), WozLucz.rotation);
 				Master.instance.Wozy.Add(newWoz);
 			}
 			
@@ -420,7 +420,7 @@ IEnumerator Spamowanie()
 				
 				for(int x = 0; x < RAND; x++)
 				{
-					Transform Owca = PoolManager.Pools["P"].Spawn(owcaT, new Vector3(OwcaSpamer.position.x + Random.Range(-80.34f, 80.45f), OwcaSpamer.position.y, OwcaSpamer.position.z), OwcaSpamer.rotation)as Transform;
+					Transform Owca = PoolManager.Pools["P"].Spawn(owcaT, new Vector3(OwcaSpamer.position.x + Random.Range(-80.34f, 80.45f), OwcaSpamer.position.y, OwcaSpamer.position.z), OwcaSpamer.rotation);
 				}
 			}
 			
