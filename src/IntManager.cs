@@ -38,42 +38,42 @@ public class IntManager : MonoBehaviour
     [HideInInspector]
     public int Podstrona
     {
-        get { return this.PodstronT; }
+        get { return PodstronT; }
         set
         {
             
-            if (this.PodstronT != value)
+            if (PodstronT != value)
             {
-                this.PodstronT = value;
+                PodstronT = value;
                 
                 if (MyTweenKam != null)
                 {
                     MyTweenKam.destroy();
                 }
 
-                if (this.PodstronT == -3) base.StartCoroutine(this.WejscieWIntro(-2));
-                if (this.PodstronT == -2) base.StartCoroutine(this.IntroStart());
+                if (PodstronT == -3) StartCoroutine(WejscieWIntro(-2));
+                if (PodstronT == -2) StartCoroutine(IntroStart());
 
-                if (this.PodstronT == -1) base.StartCoroutine(this.More__minus1());
-                if (this.PodstronT == 0)  { StopCoroutine("StronaGlowna_0"); base.StartCoroutine("StronaGlowna_0"); }
-                if (this.PodstronT == 1)  base.StartCoroutine(this.Sklep_1());
-                if (this.PodstronT == 2)  base.StartCoroutine(this.End_2());
-                if (this.PodstronT == 3)  base.StartCoroutine(this.SklepZZewnatrz_3());
-                if (this.PodstronT == 4)  base.StartCoroutine(this.EndNaliczanieWyniku());
-                if (this.PodstronT == 5)  base.StartCoroutine(this.WyjscieZwiezy_5());
-                if (this.PodstronT == 6)  base.StartCoroutine(this.KoniecZycia());
-                if (this.PodstronT == 7)  base.StartCoroutine(this.StartGry_7());
+                if (PodstronT == -1) StartCoroutine(More__minus1());
+                if (PodstronT == 0)  { StopCoroutine("StronaGlowna_0"); StartCoroutine("StronaGlowna_0"); }
+                if (PodstronT == 1)  StartCoroutine(Sklep_1());
+                if (PodstronT == 2)  StartCoroutine(End_2());
+                if (PodstronT == 3)  StartCoroutine(SklepZZewnatrz_3());
+                if (PodstronT == 4)  StartCoroutine(EndNaliczanieWyniku());
+                if (PodstronT == 5)  StartCoroutine(WyjscieZwiezy_5());
+                if (PodstronT == 6)  StartCoroutine(KoniecZycia());
+                if (PodstronT == 7)  StartCoroutine(StartGry_7());
             }
         }
     }
     [HideInInspector]
     public float opacity
     {
-        get { return this.opacityT; }
+        get { return opacityT; }
         set
         {
             opacityT = value;
-            this.Zaslepka.color = new Color(0f, 0f, 0f, value);
+            Zaslepka.color = new Color(0f, 0f, 0f, value);
         }
     }
 
