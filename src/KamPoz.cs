@@ -15,7 +15,7 @@ public class KamPoz : MonoBehaviour {
 	void Start () {
 		trans = transform;
 		worldCamera =  Master.instance.Kamera2d;
-		guiCamera = Master.instance.KameraGui;;
+		guiCamera = Master.instance.KameraGui;
 	}
 	
 	void LateUpdate() {
